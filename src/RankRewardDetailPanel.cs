@@ -1,0 +1,102 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using pb;
+
+/// <summary>
+/// Reward tiers for one battle mode, with a countdown to the daily reset.
+/// </summary>
+public class RankRewardDetailPanel : UIPanelBehaviour
+{
+    private GameObject CenterAnchor_;
+    private UILabel Title_;
+    private UILabel Time_;
+    private GameObject RewardContainer_;
+    private sjScrollView ScrollView_;
+    private GameObject BtnClose_;
+
+    pb.PvpBattleMode CurPvpBattleMode_;
+    int SelfRank_; 
+    /// <summary>
+    /// OnShow expects args as (PvpBattleMode, self rank int).
+    /// </summary>
+    protected override void OnAwake()
+    {
+        CenterAnchor_ = transform.FindChild("Center_Anchor").gameObject;
+        Title_ = CenterAnchor_.transform.FindChild("Background/Title").GetComponent<UILabel>();
+        Time_ = CenterAnchor_.transform.FindChild("Background/Time/Value").GetComponent<UILabel>();
+        RewardContainer_ = CenterAnchor_.transform.FindChild("Background/Container").gameObject;
+        ScrollView_ = UIGlobal.CreateNew<sjScrollView>(RewardContainer_);
+        BtnClose_ = CenterAnchor_.transform.FindChild("Background/BtnClose").gameObject;
+        UIEventListener.Get(BtnClose_).onClick = OnClickClose;
+
+
+    }
+
+    private void OnClickClose(GameObject go)
+    {
+        UIGlobal.PlayUISound("SFX_Button01");
+        UIManager.OnCloseWindow<RankRewardDetailPanel>();
+    }
+
+    protected override void OnUpdate()
+    {
+        // Splits today's seconds into hours, minutes and seconds; for example 3725 gives 1, 2 and
+        // 5.
+        long curTick = GameLogic.Instance.GetTodayCurTick();
+        long hour = (curTick % 86400) / 3600;
+        long minute = (curTick % 86400 % 3600) / 60;
+        long second = curTick % 86400 % 3600 % 60;
+
+        // 27 minus the hour counts down to 03:00 the next day in hours, since 23:59:59 gives
+        // 4:00:01; at second 0 the leftover 60 seconds is rolled into one more minute, so 10:00:00
+        // shows 17 hours 60 minutes 0.
+        long hourLeft = 27 - hour;
+        long minuteLeft = 59 - minute;
+        long secondLeft = 60 - second;
+
+        Time_.text = string.Format(EnvVariablesMgr.Instance.GetGameString(1043),
+            hourLeft, secondLeft == 60 ? minuteLeft + 1 : minuteLeft, secondLeft == 60 ? 0 : secondLeft);
+    }
+
+    protected override IEnumerator OnStart()
+    {
+        yield break;
+    }
+
+    protected override void OnBeginDestroy()
+    {
+
+    }
+
+    protected override void OnShow(params object[] args)
+    {
+        CurPvpBattleMode_ = (pb.PvpBattleMode)args[0];
+        SelfRank_ = (int)args[1];
+        UpdateUI();
+    }
+
+    private void UpdateUI()
+    {
+        Title_.text = CurPvpBattleMode_ == pb.PvpBattleMode.Mode_1v1_Primary ?  EnvVariablesMgr.Instance.GetGameString(1100) : EnvVariablesMgr.Instance.GetGameString(1101);
+        List<pb.PvpRankRewardType> rankRewardList = DataConfigMgr.Instance.QueryPvpRankRewardTypeList();
+        for (int i = 0; i < rankRewardList.Count; ++i)
+        {
+            // The config table holds tiers for all modes; only those of the current mode are
+            // listed.
+            if ((int)CurPvpBattleMode_ == rankRewardList[i].PvpBattleMode)
+            {
+                ScrollView_.Add<RankRewardRuleDetailItem>(rankRewardList[i], SelfRank_);
+            }
+        }
+    }
+
+    protected override void OnReShow()
+    {
+
+    }
+
+    protected override void OnClose() { }
+    protected override void OnRegEvent() { }
+    protected override void OnUnregEvent() { }
+}
