@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.IO;
-using UnityEngine.UI;
 using System;
 using System.Linq;
 using System.Collections.Generic;

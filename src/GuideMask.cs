@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GameLog = GameLog;
 using dordetec;
 using System.Collections.Generic;
 using pb;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using pb;
-using pbc = global::pb.Client;
 using dordetec;
 
 

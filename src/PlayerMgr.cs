@@ -1,5 +1,4 @@
 using System;
-using SimpleJson;
 using System.Collections;
 using System.Collections.Generic;
 using pb;

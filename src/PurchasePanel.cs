@@ -1,4 +1,5 @@
 using UnityEngine;
+using pb;
 using System.Collections;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using ProtoBuf;
 using pb;
-using pbc = global::pb.Client;
 using dordetec;
 
 

@@ -1,7 +1,6 @@
 using System.IO;
 using ProtoBuf;
 using pb;
-using pbc = global::pb.Client;
 using dordetec;
 
 public class PvpPracticeMsgHandler

@@ -1,4 +1,5 @@
 using UnityEngine;
+using pb;
 
 /// <summary>
 /// One shop row: coin items open the quantity dialog, gems go straight to platform payment.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using pb;
 
 /// <summary>
 /// One sign-in day; its look follows the state: Cannot, Finish or Wait.

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using pbc = global::Google.ProtocolBuffers.Collections;
-using pb = global::com.proto;
 
 /**
  * 剧情管理类

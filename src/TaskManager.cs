@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using pbc = global::Google.ProtocolBuffers.Collections;
-using pb = global::com.proto;
 
 /**
  * 成就任务数据结构

@@ -1,8 +1,6 @@
 using System.IO;
 using ProtoBuf;
 using pb;
-using pbc = global::pb.Client;
-using pbd = global::pb.Dbproxy;
 using dordetec;
 
 

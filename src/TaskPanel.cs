@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using pb;
-using Holoville.HOTween;
 using System.Collections;
-using sk;
 using UnityEngine;
 /// <summary>
 /// Task list window with a daily tab and an achievement tab; both lists live side by side in one
@@ -288,7 +286,7 @@ public class TaskPanel : UIPanelBehaviour
         switch (id)
         {
             // The guide step for claiming rewards points at the achievement tab button.
-            case (int)e_GuideButtonType.TaskPanel_GetRewards:
+            case (int)eGuideComponentID.TaskPanel_AchiveBtn:
                 {
                     return Btn_TaskAchievement.gameObject;
                 }
@@ -300,7 +298,7 @@ public class TaskPanel : UIPanelBehaviour
     {
         switch (id)
         {
-            case (int)e_GuideButtonType.TaskPanel_GetRewards:
+            case (int)eGuideComponentID.TaskPanel_AchiveBtn:
                 {                    
                     OnClickBtnAchievement(Btn_TaskAchievement.gameObject);
                 }

@@ -6,13 +6,6 @@ public delegate void ExecAction();
 
 namespace dordetec
 {
-    public enum RunStatus
-    {
-        Success,
-        Failure,
-        Running
-    };
-
     public class CompositeNode
     {
         public string name = string.Empty;   //Node의 이름, debug용 기능이다.
