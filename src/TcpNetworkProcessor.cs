@@ -274,9 +274,9 @@ public sealed class TcpNetworkProcessor
 		// Each loop pass takes out one complete frame, and any trailing partial frame is kept for
 		// the next read.
 		while (totalLength != msgLength) {
-			// With 8 bytes or fewer left, the frame cannot be complete yet because its body is
-			// still missing, so the bytes are kept for later.
-			if (msgLength - totalLength <= PacketHeadSize) {
+			// With fewer than 8 bytes left, even the header is incomplete, so the bytes are kept
+			// for later. Exactly 8 bytes is a whole frame of a message with an empty body.
+			if (msgLength - totalLength < PacketHeadSize) {
 				tempLength = msgLength - totalLength;
 				tempbuffer = new Byte[tempLength];
 				Buffer.BlockCopy(MsgBuffer_, totalLength, tempbuffer, 0, tempLength);
