@@ -1,0 +1,403 @@
+// Stand-in for the Unity engine: the player loop (frames, scene loading, script messages,
+// coroutines, Invoke, destroys), Time and Input, and the terminal that reads typed commands and
+// delivers them as touches.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
+using System.Threading;
+
+namespace UnityEngine
+{
+    public static class PlayerLoop
+    {
+        internal const float Step = 1f / 30f;
+
+        internal static readonly List<GameObject> roots_ = new List<GameObject>();
+        internal static readonly List<MonoBehaviour> scripts_ = new List<MonoBehaviour>();
+        internal static readonly List<Coroutine> coroutines_ = new List<Coroutine>();
+        internal static readonly List<PendingInvoke> invokes_ = new List<PendingInvoke>();
+        static readonly List<KeyValuePair<Object, float>> destroys_ = new List<KeyValuePair<Object, float>>();
+        static readonly Dictionary<string, Action> scenes_ = new Dictionary<string, Action>();
+        static readonly List<string> sceneOrder_ = new List<string>();
+
+        static bool inFrame_;
+        static string pendingScene_;
+        static AsyncOperation pendingSceneOperation_;
+        static bool quitDone_;
+        static bool terminal_;
+        static float waitUntil_;
+
+        public static readonly List<Func<Component, string>> Describers = new List<Func<Component, string>>();
+
+        // Set by the NGUI stand-in: puts the text into the input on that object and submits it.
+        public static Func<GameObject, string, bool> TypeHandler;
+
+        public static bool Quitting { get; private set; }
+
+        internal sealed class PendingInvoke
+        {
+            public MonoBehaviour Target;
+            public string Method;
+            public float Due;
+            public float Repeat;
+        }
+
+        public static void RegisterScene(string name, Action build)
+        {
+            if (!scenes_.ContainsKey(name)) sceneOrder_.Add(name);
+            scenes_[name] = build;
+        }
+
+        // In-process (tests): a fresh world with the first scene loaded; frames are driven by the caller.
+        public static void Start(string firstScene)
+        {
+            roots_.Clear();
+            scripts_.Clear();
+            coroutines_.Clear();
+            invokes_.Clear();
+            destroys_.Clear();
+            pendingScene_ = null;
+            Quitting = false;
+            quitDone_ = false;
+            terminal_ = false;
+            Time.Reset();
+            Input.mousePosition = Vector3.zero;
+            Resources.cache_.Clear();
+            PlayerPrefs.Reload();
+            Application.loadedLevelName_ = null;
+            LoadScene(firstScene);
+        }
+
+        // From a terminal: frames paced to real time, typed commands read between frames, until
+        // Application.Quit or the end of the input.
+        public static void Run(string firstScene)
+        {
+            Start(firstScene);
+            terminal_ = true;
+            BlockingCollection<string> lines = new BlockingCollection<string>();
+            Thread reader = new Thread(() =>
+            {
+                string line;
+                while ((line = Console.ReadLine()) != null) lines.Add(line);
+                lines.CompleteAdding();
+            });
+            reader.IsBackground = true;
+            reader.Start();
+            Console.WriteLine("Type 'help' for the commands.");
+            Stopwatch clock = Stopwatch.StartNew();
+            double next = 0;
+            while (!Quitting)
+            {
+                Frame();
+                string line;
+                while (!Quitting && Time.time >= waitUntil_ && lines.TryTake(out line))
+                {
+                    string output = Command(line);
+                    if (!string.IsNullOrEmpty(output)) Console.WriteLine(output);
+                }
+                if (lines.IsCompleted && Time.time >= waitUntil_) Application.Quit();
+                next += Step;
+                double sleep = next - clock.Elapsed.TotalSeconds;
+                if (sleep > 0) Thread.Sleep(TimeSpan.FromSeconds(sleep));
+            }
+            Frame();
+        }
+
+        // One frame: Start, Update, Invoke, coroutines, LateUpdate, end-of-frame coroutines, destroys,
+        // then a requested scene load or quit.
+        public static void Frame()
+        {
+            if (quitDone_) return;
+            inFrame_ = true;
+            try
+            {
+                Time.Advance();
+                RunStarts();
+                foreach (MonoBehaviour script in scripts_.ToArray())
+                    if (script.started_ && Runs(script)) script.SendEngineMessage("Update");
+                RunInvokes();
+                RunCoroutines(false);
+                foreach (MonoBehaviour script in scripts_.ToArray())
+                    if (script.started_ && Runs(script)) script.SendEngineMessage("LateUpdate");
+                RunCoroutines(true);
+                RunDestroys();
+                if (pendingScene_ != null) LoadScene(pendingScene_);
+                if (Quitting) DoQuit();
+            }
+            finally
+            {
+                inFrame_ = false;
+            }
+            if (!terminal_) Thread.Sleep(1);
+        }
+
+        public static void RunFor(float seconds)
+        {
+            float end = Time.time + seconds - Step / 2;
+            while (Time.time < end && !quitDone_) Frame();
+        }
+
+        public static bool RunUntil(Func<bool> done, float maxWallSeconds)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (quitDone_ || clock.Elapsed.TotalSeconds > maxWallSeconds) return false;
+                Frame();
+            }
+            return true;
+        }
+
+        static bool Runs(MonoBehaviour script)
+        {
+            return !script.destroyed_ && script.enabled_ && script.gameObject_.Live;
+        }
+
+        static void RunStarts()
+        {
+            bool any = true;
+            while (any)
+            {
+                any = false;
+                foreach (MonoBehaviour script in scripts_.ToArray())
+                {
+                    if (script.started_ || !script.awoken_ || !Runs(script)) continue;
+                    script.started_ = true;
+                    any = true;
+                    script.SendEngineMessage("Start");
+                }
+            }
+        }
+
+        internal static void AddInvoke(MonoBehaviour target, string method, float time, float repeat)
+        {
+            invokes_.Add(new PendingInvoke { Target = target, Method = method, Due = Time.time + time, Repeat = repeat });
+        }
+
+        static void RunInvokes()
+        {
+            foreach (PendingInvoke invoke in invokes_.ToArray())
+            {
+                if (invoke.Target.destroyed_) { invokes_.Remove(invoke); continue; }
+                if (Time.time < invoke.Due || !invokes_.Contains(invoke)) continue;
+                if (invoke.Repeat > 0) invoke.Due += invoke.Repeat;
+                else invokes_.Remove(invoke);
+                System.Reflection.MethodInfo method = Messages.Find(invoke.Target.GetType(), invoke.Method, null, false);
+                if (method == null) Debug.LogError("Trying to Invoke method: " + invoke.Target.GetType().Name + "." + invoke.Method + " couldn't be called.");
+                else Messages.Call(invoke.Target, method, null);
+            }
+        }
+
+        static void RunCoroutines(bool endOfFrame)
+        {
+            foreach (Coroutine coroutine in coroutines_.ToArray())
+                if (coroutine.WaitsForEndOfFrame == endOfFrame && coroutine.Ready && coroutine.owner_.gameObject_.Live) coroutine.Step();
+            coroutines_.RemoveAll(c => c.done_ || c.owner_.destroyed_);
+        }
+
+        internal static void StopCoroutines(MonoBehaviour owner)
+        {
+            foreach (Coroutine coroutine in coroutines_) if (coroutine.owner_ == owner) coroutine.Stop();
+        }
+
+        internal static void ScheduleDestroy(Object obj, float delay)
+        {
+            destroys_.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
+        }
+
+        static void RunDestroys()
+        {
+            foreach (var pending in destroys_.ToArray())
+            {
+                if (pending.Value > Time.time + Step / 2) continue;
+                destroys_.Remove(pending);
+                Object.DestroyImmediate(pending.Key);
+            }
+            scripts_.RemoveAll(s => s.destroyed_);
+        }
+
+        // Application.LoadLevel: done at the end of the frame, or at once between frames.
+        internal static AsyncOperation RequestScene(string name)
+        {
+            pendingSceneOperation_ = new AsyncOperation();
+            AsyncOperation operation = pendingSceneOperation_;
+            if (inFrame_) pendingScene_ = name;
+            else LoadScene(name);
+            return operation;
+        }
+
+        static void LoadScene(string name)
+        {
+            pendingScene_ = null;
+            Action build;
+            if (!scenes_.TryGetValue(name, out build))
+            {
+                Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been registered.");
+                return;
+            }
+            foreach (GameObject root in roots_.ToArray()) if (!root.keep_) root.DestroyTree();
+            scripts_.RemoveAll(s => s.destroyed_);
+            Application.loadedLevelName_ = name;
+            build();
+            int index = sceneOrder_.IndexOf(name);
+            foreach (MonoBehaviour script in scripts_.ToArray())
+                if (Runs(script)) script.SendEngineMessage("OnLevelWasLoaded", index);
+            if (pendingSceneOperation_ != null) pendingSceneOperation_.isDone_ = true;
+        }
+
+        // Application.Quit: done at the end of the frame, or at once between frames.
+        internal static void RequestQuit()
+        {
+            Quitting = true;
+            if (!inFrame_) DoQuit();
+        }
+
+        static void DoQuit()
+        {
+            if (quitDone_) return;
+            quitDone_ = true;
+            foreach (MonoBehaviour script in scripts_.ToArray())
+                if (Runs(script)) script.SendEngineMessage("OnApplicationQuit");
+            foreach (GameObject root in roots_.ToArray()) root.DestroyTree();
+        }
+
+        // --- the terminal ---
+
+        const string Help =
+            "click PATH        send OnClick to the object at PATH (e.g. click UI Root/LoginPanel/Btn_Start)\n" +
+            "press PATH        send OnPress(true)\n" +
+            "release PATH      send OnPress(false)\n" +
+            "drag PATH DX DY   send OnDrag(delta) and move the pointer by DX, DY pixels\n" +
+            "type PATH TEXT    put TEXT into the input at PATH and submit it\n" +
+            "wait SECONDS      let the game run\n" +
+            "show              list the active objects with what they show\n" +
+            "quit              quit the game\n" +
+            "help              this list";
+
+        public static string Command(string line)
+        {
+            line = (line ?? "").Trim();
+            if (line.Length == 0) return "";
+            int space = line.IndexOf(' ');
+            string verb = (space < 0 ? line : line.Substring(0, space)).ToLowerInvariant();
+            string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+            string[] words = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            GameObject target;
+            switch (verb)
+            {
+                case "help":
+                    return Help;
+                case "show":
+                    return Show();
+                case "quit":
+                    Application.Quit();
+                    return "quitting";
+                case "wait":
+                    float seconds;
+                    if (!float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) return "usage: wait SECONDS";
+                    if (terminal_) waitUntil_ = Time.time + seconds;
+                    else RunFor(seconds);
+                    return "";
+                case "click":
+                case "press":
+                case "release":
+                    target = Resolve(rest);
+                    if (target == null) return "no active object at " + rest;
+                    if (!Touchable(target)) return rest + " does not take touches (its collider is disabled)";
+                    Input.mousePosition = Camera.WorldToScreen(target.transform_.position);
+                    string message = verb == "click" ? "OnClick" : "OnPress";
+                    bool received = verb == "click" ? Messages.Send(target, message, null, false, false) : Messages.Send(target, message, verb == "press", true, false);
+                    return received ? "" : "nothing at " + rest + " answers " + message;
+                case "drag":
+                    float dx, dy;
+                    if (words.Length < 3 || !float.TryParse(words[words.Length - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dx)
+                        || !float.TryParse(words[words.Length - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dy))
+                        return "usage: drag PATH DX DY";
+                    string dragPath = string.Join(" ", words, 0, words.Length - 2);
+                    target = Resolve(dragPath);
+                    if (target == null) return "no active object at " + dragPath;
+                    Input.mousePosition = Input.mousePosition + new Vector3(dx, dy, 0);
+                    return Messages.Send(target, "OnDrag", new Vector2(dx, dy), true, false) ? "" : "nothing at " + dragPath + " answers OnDrag";
+                case "type":
+                    for (int n = words.Length; n > 0; n--)
+                    {
+                        string path = string.Join(" ", words, 0, n);
+                        target = Resolve(path);
+                        if (target == null) continue;
+                        string text = string.Join(" ", words, n, words.Length - n);
+                        if (TypeHandler == null || !TypeHandler(target, text)) return "no input at " + path;
+                        return "";
+                    }
+                    return "no active object at " + rest;
+                default:
+                    return "unknown command '" + verb + "'; type 'help'";
+            }
+        }
+
+        // An object with a disabled collider does not take touches.
+        static bool Touchable(GameObject go)
+        {
+            Collider collider = go.GetComponent<Collider>();
+            return collider == null || collider.enabled;
+        }
+
+        // A path from a root object (or from any active object of that name), without growing placeholders.
+        internal static GameObject Resolve(string path)
+        {
+            string[] parts = path.Trim().Trim('/').Split('/');
+            if (parts[0].Length == 0) return null;
+            foreach (GameObject go in roots_.ToArray().Where(r => r.Live).Concat(GameObject.AllLive()))
+            {
+                if (go.name != parts[0]) continue;
+                Transform found = go.transform_.FindPath(parts, 1, false);
+                if (found != null && found.gameObject_.Live) return found.gameObject_;
+            }
+            return null;
+        }
+
+        static string Show()
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (GameObject root in roots_.ToArray()) if (root.Live) ShowTree(root, root.name, text);
+            return text.ToString().TrimEnd('\n');
+        }
+
+        static void ShowTree(GameObject go, string path, StringBuilder text)
+        {
+            text.Append(path);
+            foreach (Component c in go.components_)
+                foreach (Func<Component, string> describe in Describers)
+                {
+                    string shown = describe(c);
+                    if (shown != null) text.Append("  [").Append(shown).Append(']');
+                }
+            text.Append('\n');
+            foreach (Transform child in go.transform_.children_)
+                if (child.gameObject_.activeSelf_) ShowTree(child.gameObject_, path + "/" + child.name, text);
+        }
+    }
+
+    public static class Time
+    {
+        internal static int frameCount_;
+        static float time_;
+        static readonly Stopwatch realtime_ = Stopwatch.StartNew();
+
+        internal static void Reset() { frameCount_ = 0; time_ = 0; }
+        internal static void Advance() { frameCount_++; time_ += PlayerLoop.Step; }
+
+        public static float time { get { return time_; } }
+        public static float deltaTime { get { return PlayerLoop.Step; } }
+        public static float timeScale { get { return 1f; } }
+        public static float realtimeSinceStartup { get { return (float)realtime_.Elapsed.TotalSeconds; } }
+    }
+
+    public static class Input
+    {
+        // Moved by the terminal's touches (see PlayerLoop.Command).
+        public static Vector3 mousePosition { get; internal set; }
+    }
+}
