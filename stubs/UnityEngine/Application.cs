@@ -18,7 +18,7 @@ namespace UnityEngine
     public static class Application
     {
         internal static string loadedLevelName_;
-        static string persistentDataPath_;
+        internal static string persistentDataPath_;
 
         // The folder of the program.
         public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }

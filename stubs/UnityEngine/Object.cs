@@ -25,7 +25,7 @@ namespace UnityEngine
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public static implicit operator bool(Object o) { return !IsNull(o); }
-        public override bool Equals(object other) { return other is Object ? this == (Object)other : other == null && IsNull(this); }
+        public override bool Equals(object other) { return ReferenceEquals(this, other); }
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
         internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
@@ -417,7 +417,7 @@ namespace UnityEngine
         static float Degrees(double radians)
         {
             double degrees = Math.Round(radians * 180.0 / Math.PI, 4) % 360.0;
-            return (float)(degrees < 0 ? degrees + 360.0 : degrees);
+            return (float)(degrees < 0 ? degrees + 360.0 : degrees + 0.0);
         }
 
         static Vector3 Rotate(Quat q, Vector3 v)
@@ -476,6 +476,9 @@ namespace UnityEngine
             List<Component> sources = new List<Component>();
             GameObject root = CopyTree(source, null, map, sources, !source.placeholder_);
             root.name_ = source.name_ + "(Clone)";
+            root.transform_.localPosition_ = source.transform_.position;
+            root.transform_.localRotation_ = source.transform_.Rotation;
+            root.transform_.localScale_ = source.transform_.LossyScale;
             foreach (Component c in sources) CopyFields(c, (Component)map[c], map);
             root.asset_ = false;
             PlayerLoop.roots_.Add(root);

@@ -66,6 +66,7 @@ namespace UnityEngine
             Time.Reset();
             Input.mousePosition = Vector3.zero;
             Resources.cache_.Clear();
+            Application.persistentDataPath_ = null;
             PlayerPrefs.Reload();
             Application.loadedLevelName_ = null;
             LoadScene(firstScene);
