@@ -241,7 +241,7 @@ namespace UnityEngine
             PlayerLoop.roots_.Remove(this);
         }
 
-        void DestroyQuietly(bool sendOnDestroy)
+        internal void DestroyQuietly(bool sendOnDestroy)
         {
             foreach (Transform child in transform_.children_.ToArray()) child.gameObject_.DestroyQuietly(sendOnDestroy);
             foreach (Component c in components_.ToArray())

@@ -54,6 +54,7 @@ namespace UnityEngine
         // In-process (tests): a fresh world with the first scene loaded; frames are driven by the caller.
         public static void Start(string firstScene)
         {
+            foreach (GameObject root in roots_) root.DestroyQuietly(false);
             roots_.Clear();
             scripts_.Clear();
             coroutines_.Clear();
@@ -231,6 +232,20 @@ namespace UnityEngine
         }
 
         static void LoadScene(string name)
+        {
+            bool wasInFrame = inFrame_;
+            inFrame_ = true; // a load or quit asked for while building waits for the end of a frame
+            try
+            {
+                BuildScene(name);
+            }
+            finally
+            {
+                inFrame_ = wasInFrame;
+            }
+        }
+
+        static void BuildScene(string name)
         {
             pendingScene_ = null;
             Action build;
