@@ -1,0 +1,108 @@
+// Stand-in for NGUI's touch handling (UIEventListener, UIButton, UIToggle, UIInput, UIProgressBar,
+// UISlider, UIDragDropItem, UICamera), written from the game's calls. Touches arrive as the
+// OnClick / OnPress / OnDrag messages the engine stand-in sends to the touched object; as with
+// NGUI's ray hit, an object whose collider is off, or whose button is disabled, is not touched.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour
+{
+	public delegate void VoidDelegate(GameObject go);
+	public delegate void BoolDelegate(GameObject go, bool state);
+
+	public VoidDelegate onClick;
+	public BoolDelegate onPress;
+
+	public static UIEventListener Get(GameObject go)
+	{
+		UIEventListener listener = go.GetComponent<UIEventListener>();
+		return listener != null ? listener : go.AddComponent<UIEventListener>();
+	}
+
+	void OnClick() { if (onClick != null && NGUITools.Touchable(gameObject)) onClick(gameObject); }
+	void OnPress(bool pressed) { if (onPress != null && NGUITools.Touchable(gameObject)) onPress(gameObject, pressed); }
+}
+
+public class UIButton : MonoBehaviour
+{
+	bool mEnabled = true;
+	string mNormalSprite;
+
+	// A disabled button takes no touches: its collider is switched off, as in NGUI.
+	public bool isEnabled
+	{
+		get { return mEnabled; }
+		set
+		{
+			mEnabled = value;
+			Collider box = GetComponent<Collider>();
+			if (box != null) box.enabled = value;
+		}
+	}
+
+	// The sprite shown while the button rests: the button's own sprite takes the name.
+	public string normalSprite
+	{
+		get { return mNormalSprite; }
+		set
+		{
+			mNormalSprite = value;
+			UISprite sprite = GetComponent<UISprite>();
+			if (sprite != null) sprite.spriteName = value;
+		}
+	}
+}
+
+public class UIToggle : MonoBehaviour
+{
+	public bool value { get; set; }
+
+	void OnClick() { if (NGUITools.Touchable(gameObject)) value = !value; }
+}
+
+public class UIInput : MonoBehaviour
+{
+	public List<EventDelegate> onSubmit = new List<EventDelegate>();
+	public string value { get; set; } = "";
+
+	// What the Enter key does: tells the onSubmit delegates.
+	public void Submit() { EventDelegate.Execute(onSubmit); }
+}
+
+public class UIProgressBar : MonoBehaviour
+{
+	float mValue = 1f;
+
+	public float value { get { return mValue; } set { mValue = Mathf.Clamp01(value); } }
+	// The bar is drawn by the widget on its own object and the one on its "Foreground" child.
+	public UIWidget backgroundWidget { get { return GetComponent<UIWidget>(); } }
+	public UIWidget foregroundWidget
+	{
+		get
+		{
+			Transform child = transform.Find("Foreground");
+			return child != null ? child.GetComponent<UIWidget>() : null;
+		}
+	}
+}
+
+public class UISlider : UIProgressBar { }
+
+// Moves its object by each drag while it is enabled.
+public class UIDragDropItem : MonoBehaviour
+{
+	void OnDrag(Vector2 delta)
+	{
+		if (!enabled || !NGUITools.Touchable(gameObject)) return;
+		Vector3 pos = transform.localPosition;
+		transform.localPosition = new Vector3(pos.x + delta.x, pos.y + delta.y, pos.z);
+	}
+}
+
+// The camera that sees the UI: the first UICamera to wake is the one touches go through.
+public class UICamera : MonoBehaviour
+{
+	public static Camera currentCamera;
+
+	void Awake() { if (currentCamera == null) currentCamera = GetComponent<Camera>(); }
+}
