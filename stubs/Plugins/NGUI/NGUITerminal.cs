@@ -6,7 +6,9 @@ using UnityEngine;
 
 static class NGUITerminal
 {
+#pragma warning disable CA2255 // a library module initializer is meant here: it hooks NGUI into the terminal
 	[ModuleInitializer]
+#pragma warning restore CA2255
 	internal static void Register()
 	{
 		PlayerLoop.Describers.Add(Describe);

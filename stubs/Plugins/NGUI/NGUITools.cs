@@ -37,13 +37,14 @@ public static class NGUITools
 		for (int i = 0; i < go.transform.childCount; ++i) SetLayer(go.transform.GetChild(i).gameObject, layer);
 	}
 
+	// The nearest T on the object or above it (looked up from the root, so that no blank one grows).
 	internal static T FindInParents<T>(GameObject go) where T : Component
 	{
+		Transform root = go.transform;
+		while (root.parent != null) root = root.parent;
+		T[] all = root.GetComponentsInChildren<T>(true);
 		for (Transform t = go.transform; t != null; t = t.parent)
-		{
-			T found = t.GetComponent<T>();
-			if (found != null) return found;
-		}
+			foreach (T found in all) if (found.transform == t) return found;
 		return null;
 	}
 
@@ -57,14 +58,6 @@ public static class NGUITools
 	internal static List<Transform> ActiveChildren(Transform parent)
 	{
 		return AllChildren(parent).FindAll(child => child.gameObject.activeSelf);
-	}
-
-	// Whether a touch reaches the object: not if its collider is off or its button disabled.
-	internal static bool Touchable(GameObject go)
-	{
-		Collider box = go.GetComponent<Collider>();
-		UIButton button = go.GetComponent<UIButton>();
-		return (box == null || box.enabled) && (button == null || button.isEnabled);
 	}
 }
 
@@ -116,6 +109,6 @@ public static class NGUIMath
 	// The share of the way a spring of this strength covers in one frame of game time.
 	internal static float SpringFactor(float strength)
 	{
-		return 1f - Mathf.Exp(-strength * Time.deltaTime);
+		return 1f - (float)System.Math.Exp(-strength * Time.deltaTime);
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in for NGUI's touch handling (UIEventListener, UIButton, UIToggle, UIInput, UIProgressBar,
 // UISlider, UIDragDropItem, UICamera), written from the game's calls. Touches arrive as the
-// OnClick / OnPress / OnDrag messages the engine stand-in sends to the touched object; as with
-// NGUI's ray hit, an object whose collider is off, or whose button is disabled, is not touched.
+// OnClick / OnPress / OnDrag messages the engine stand-in sends to the touched object (which, as
+// NGUI's ray does, skips an object whose collider is off).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -19,8 +19,8 @@ public class UIEventListener : MonoBehaviour
 		return listener != null ? listener : go.AddComponent<UIEventListener>();
 	}
 
-	void OnClick() { if (onClick != null && NGUITools.Touchable(gameObject)) onClick(gameObject); }
-	void OnPress(bool pressed) { if (onPress != null && NGUITools.Touchable(gameObject)) onPress(gameObject, pressed); }
+	void OnClick() { if (onClick != null) onClick(gameObject); }
+	void OnPress(bool pressed) { if (onPress != null) onPress(gameObject, pressed); }
 }
 
 public class UIButton : MonoBehaviour
@@ -36,7 +36,7 @@ public class UIButton : MonoBehaviour
 		{
 			mEnabled = value;
 			Collider box = GetComponent<Collider>();
-			if (box != null) box.enabled = value;
+			(box != null ? box : gameObject.AddComponent<BoxCollider>()).enabled = value;
 		}
 	}
 
@@ -57,7 +57,7 @@ public class UIToggle : MonoBehaviour
 {
 	public bool value { get; set; }
 
-	void OnClick() { if (NGUITools.Touchable(gameObject)) value = !value; }
+	void OnClick() { value = !value; }
 }
 
 public class UIInput : MonoBehaviour
@@ -73,7 +73,7 @@ public class UIProgressBar : MonoBehaviour
 {
 	float mValue = 1f;
 
-	public float value { get { return mValue; } set { mValue = Mathf.Clamp01(value); } }
+	public float value { get { return mValue; } set { mValue = System.Math.Clamp(value, 0f, 1f); } }
 	// The bar is drawn by the widget on its own object and the one on its "Foreground" child.
 	public UIWidget backgroundWidget { get { return GetComponent<UIWidget>(); } }
 	public UIWidget foregroundWidget
@@ -88,14 +88,21 @@ public class UIProgressBar : MonoBehaviour
 
 public class UISlider : UIProgressBar { }
 
-// Moves its object by each drag while it is enabled.
+// Moves its object with each drag while it is enabled, so that it follows the pointer on screen.
 public class UIDragDropItem : MonoBehaviour
 {
 	void OnDrag(Vector2 delta)
 	{
-		if (!enabled || !NGUITools.Touchable(gameObject)) return;
-		Vector3 pos = transform.localPosition;
-		transform.localPosition = new Vector3(pos.x + delta.x, pos.y + delta.y, pos.z);
+		if (!enabled) return;
+		Vector3 move = delta;
+		Camera cam = UICamera.currentCamera;
+		Transform parent = transform.parent;
+		if (cam != null && parent != null)
+		{
+			Vector3 pointer = cam.ScreenToWorldPoint(Input.mousePosition);
+			move = parent.InverseTransformPoint(pointer) - parent.InverseTransformPoint(cam.ScreenToWorldPoint(Input.mousePosition - move));
+		}
+		transform.localPosition = transform.localPosition + new Vector3(move.x, move.y, 0f);
 	}
 }
 

@@ -89,7 +89,7 @@ public class UITable : MonoBehaviour
 			float top = direction == Direction.Down ? -y - padding.y - b.max.y : y + padding.y - b.min.y;
 			child.localPosition = new Vector3(x + padding.x - b.min.x, top, child.localPosition.z);
 			x += b.size.x + padding.x * 2f;
-			rowHeight = Mathf.Max(rowHeight, b.size.y + padding.y * 2f);
+			rowHeight = System.Math.Max(rowHeight, b.size.y + padding.y * 2f);
 			if (++column >= columns && columns > 0)
 			{
 				column = 0;
@@ -113,7 +113,7 @@ public class SpringPosition : MonoBehaviour
 
 	void Update()
 	{
-		Vector3 next = Vector3.Lerp(transform.localPosition, target, NGUIMath.SpringFactor(strength));
+		Vector3 next = transform.localPosition + (target - transform.localPosition) * NGUIMath.SpringFactor(strength);
 		if (Vector3.Distance(next, target) < 0.1f)
 		{
 			next = target;

@@ -50,7 +50,7 @@ public class UIScrollView : MonoBehaviour
 	{
 		KeepStart();
 		UIPanel panel = GetComponent<UIPanel>();
-		if (transform.localPosition == mStartPosition && (panel == null || panel.clipOffset == mStartClipOffset)) return;
+		if (transform.localPosition == mStartPosition && (panel == null || (Vector3)panel.clipOffset == mStartClipOffset)) return;
 		transform.localPosition = mStartPosition;
 		if (panel == null) return;
 		panel.clipOffset = mStartClipOffset;
@@ -76,7 +76,7 @@ public class SpringPanel : MonoBehaviour
 	void Update()
 	{
 		Vector3 before = transform.localPosition;
-		Vector3 after = Vector3.Lerp(before, target, NGUIMath.SpringFactor(strength));
+		Vector3 after = before + (target - before) * NGUIMath.SpringFactor(strength);
 		if (Vector3.Distance(after, target) < 0.1f)
 		{
 			after = target;

@@ -27,7 +27,7 @@ public abstract class UITweener : MonoBehaviour
 			return;
 		}
 		float step = duration > 0f ? Time.deltaTime / duration : 1f;
-		mFactor = Mathf.Clamp01(mFactor + (mForward ? step : -step));
+		mFactor = System.Math.Clamp(mFactor + (mForward ? step : -step), 0f, 1f);
 		Sample(mFactor);
 		if (mForward ? mFactor >= 1f : mFactor <= 0f) enabled = false;
 	}
