@@ -21,7 +21,7 @@ static class NGUITerminal
 		if (component is UILabel label) return !string.IsNullOrEmpty(label.text) ? "\"" + label.text + "\"" : null;
 		if (component is UIInput input) return "input \"" + input.value + "\"";
 		if (component is UISprite sprite) return !string.IsNullOrEmpty(sprite.spriteName) ? "sprite " + sprite.spriteName : null;
-		if (component is UIToggle toggle) return toggle.value ? "[x]" : "[ ]";
+		if (component is UIToggle toggle) return toggle.value ? "toggle on" : "toggle off";
 		return null;
 	}
 
