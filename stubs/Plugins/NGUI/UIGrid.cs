@@ -40,7 +40,7 @@ public class UITable : MonoBehaviour
 {
 	public delegate void OnReposition();
 	public enum Direction { Down, Up }
-	public enum Sorting { None, Alphabetic }
+	public enum Sorting { None }
 
 	public int columns;
 	public Direction direction = Direction.Down;
@@ -71,9 +71,7 @@ public class UITable : MonoBehaviour
 
 	public List<Transform> GetChildList()
 	{
-		List<Transform> children = hideInactive ? NGUITools.ActiveChildren(transform) : NGUITools.AllChildren(transform);
-		if (sorting == Sorting.Alphabetic) children.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-		return children;
+		return hideInactive ? NGUITools.ActiveChildren(transform) : NGUITools.AllChildren(transform);
 	}
 
 	// Each child goes to the next cell of its row, by the size of its widgets; rows run down (or up).

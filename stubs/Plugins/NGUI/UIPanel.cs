@@ -24,7 +24,7 @@ public class UIPanel : UIRect
 
 public class UIScrollView : MonoBehaviour
 {
-	public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+	public enum Movement { Horizontal, Vertical }
 
 	public Movement movement = Movement.Horizontal;
 	public UIWidget.Pivot contentPivot = UIWidget.Pivot.TopLeft;

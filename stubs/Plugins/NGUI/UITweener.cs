@@ -8,7 +8,7 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
+	public enum Method { Linear, EaseInOut }
 
 	public Method method = Method.Linear;
 	public float delay;
@@ -28,16 +28,8 @@ public abstract class UITweener : MonoBehaviour
 		}
 		float step = duration > 0f ? Time.deltaTime / duration : 1f;
 		mFactor = System.Math.Clamp(mFactor + (mForward ? step : -step), 0f, 1f);
-		Sample(mFactor);
+		OnUpdate(method == Method.EaseInOut ? mFactor * mFactor * (3f - 2f * mFactor) : mFactor);
 		if (mForward ? mFactor >= 1f : mFactor <= 0f) enabled = false;
-	}
-
-	void Sample(float factor)
-	{
-		if (method == Method.EaseIn) factor = factor * factor;
-		else if (method == Method.EaseOut) factor = 1f - (1f - factor) * (1f - factor);
-		else if (method == Method.EaseInOut) factor = factor * factor * (3f - 2f * factor);
-		OnUpdate(factor);
 	}
 
 	protected abstract void OnUpdate(float factor);

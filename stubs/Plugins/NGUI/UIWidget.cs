@@ -53,7 +53,7 @@ public class UIWidget : UIRect
 
 public class UILabel : UIWidget
 {
-	public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
+	public enum Overflow { ShrinkContent, ResizeFreely, ResizeHeight }
 
 	public string text { get; set; } = "";
 	public int fontSize { get; set; } = 16;
