@@ -511,10 +511,6 @@ public class BattlePanel : UIPanelBehaviour {
 		UIManager.OnCloseWindow<BattlePanel>();
 	}
 	
-	protected override void OnBeginDestroy()
-	{
-	}
-	
 	// 随机给出一个种族
 	public e_Faction GetRandomFaction( List<e_Faction> factionList )
 	{
@@ -4624,7 +4620,9 @@ public class BattlePanel : UIPanelBehaviour {
 		}
 	}
 	
-	void OnDestroy()
+	// Called from UIPanelBehaviour.OnDestroy; an OnDestroy here would hide that one, and the
+	// panel's listeners would outlive it.
+	protected override void OnBeginDestroy()
 	{
 		ClearUIEffect();
 	}

@@ -54,10 +54,6 @@ public class GrowLevTipPanel : UIPanelBehaviour {
 		yield break;
 	}
 
-	protected override void OnBeginDestroy()
-	{
-	}
-
 	protected override void OnShow(params object[] args)
 	{
 		Data_ = (pb.GS2CGrowLev)args[0];
@@ -182,7 +178,9 @@ public class GrowLevTipPanel : UIPanelBehaviour {
 		dordetec.EventDispatcher.RemoveEventListener("HomeUI.PlayLevUpExpAddAniFinish", PlayLevUpPanel);
 	}
 
-	void OnDestroy()
+	// Called from UIPanelBehaviour.OnDestroy; an OnDestroy here would hide that one, and the
+	// panel's listeners would outlive it.
+	protected override void OnBeginDestroy()
 	{
 		if(LevUpEffect_ != null)
 			DestroyImmediate(LevUpEffect_);

@@ -78,7 +78,7 @@ public class PveAccountPanel : UIPanelBehaviour
     protected override void OnShow(params object[] args)
     {
         // Clears battle effects first so they do not draw over the result screen.
-        EventDispatcher.TriggerEvent("BattlePanel.ClearAllEffect");
+        EventDispatcher.TriggerEvent("BattlePanel.ProcClearBattleEffect");
 
         pb.GS2CRequestPveAccountRet args0 = (pb.GS2CRequestPveAccountRet)args[0];
         // Expects the server reply and a guide flag; either missing or of another type throws.

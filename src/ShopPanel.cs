@@ -288,7 +288,7 @@ public class ShopPanel : UIPanelBehaviour
 		}
 		else if( id == 5010) 
 		{
-			OnClickBack(CloseBtn_);
+			OnClickBack(BtnBack_);
 		}
 	}
 	public void MoveItemeToScreen(int id)
