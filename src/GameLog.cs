@@ -19,10 +19,11 @@ public enum CustomLogType
 
 /// <summary>
 /// Game-wide logger. A message is written only when its category has been enabled with
-/// InitLogType; it goes to the console (Debug) and, once CreateOutDoc has opened the log output,
-/// to the day's log file <persistentDataPath>/Log/yyyy-MM-dd.log as one line
-/// "yyyy-MM-dd HH:mm:ss.fff [Category] message". A background thread appends the lines, so callers
-/// on any thread never wait on the disk; StopLogThread writes what is queued and ends the thread.
+/// InitLogType; errors also go to the console (Debug.LogError). Once CreateOutDoc has opened the
+/// log output, every message goes to the day's log file, persistentDataPath/Log/yyyy-MM-dd.log, as
+/// one line "yyyy-MM-dd HH:mm:ss.fff [Category] message". A background thread appends the lines,
+/// so callers on any thread never wait on the disk; StopLogThread writes what is queued and ends
+/// the thread.
 /// HttpUploadFile sends these files when the server asks for the client's log.
 /// </summary>
 public static class GameLog
@@ -102,10 +103,6 @@ public static class GameLog
         if (type == CustomLogType.Error)
         {
             Debug.LogError(message);
-        }
-        else
-        {
-            Debug.Log(message);
         }
         lock (Lines_)
         {

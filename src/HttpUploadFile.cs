@@ -12,7 +12,7 @@ public static class HttpUploadFile
     /// <summary>
     /// POSTs, as multipart/form-data to destAddr, the fields playerName, startLogTime and
     /// endLogTime and one part "file" per day's log file (GameLog) from the start day to the end
-    /// day, named "<playerName>_<yyyy-MM-dd>.log". The times are read as dates ("2016-05-01
+    /// day, named "playerName_yyyy-MM-dd.log". The times are read as dates ("2016-05-01
     /// 10:00:00"). The upload runs in the background; its outcome is logged.
     /// </summary>
     public static void TestHttpUploadFile(string destAddr, string playerName, string startLogTime, string endLogTime)

@@ -36,8 +36,8 @@ namespace dordetec
     /// Millisecond timers, ticked once a frame by GameLogic.Update on the main thread. A timer
     /// first fires `start` ms after AddTimer, then every `interval` ms until DelTimer; an interval
     /// of 0 fires once. Timers due in the same Tick fire in order of due time, then of creation.
-    /// The clock is Time.realtimeSinceStartup, the one GameLogic's heartbeat reads. Ids start at 1,
-    /// so 0 means "no timer" to the callers, and DelTimer of 0 or of a spent id does nothing.
+    /// The clock is the frame clock, Time.time. Ids start at 1, so 0 means "no timer" to the
+    /// callers, and DelTimer of 0 or of a spent id does nothing.
     /// </summary>
     public static class TimerHeap
     {
@@ -104,7 +104,7 @@ namespace dordetec
 
         private static ulong GetNowMS()
         {
-            return (ulong)(UnityEngine.Time.realtimeSinceStartup * 1000);
+            return (ulong)(UnityEngine.Time.time * 1000);
         }
     }
 }
