@@ -17,11 +17,13 @@ namespace dordetec
         public static void AddEventListener<T>(string eventType, Action<T> handler) { Add(eventType, handler); }
         public static void AddEventListener<T, U>(string eventType, Action<T, U> handler) { Add(eventType, handler); }
         public static void AddEventListener<T, U, V>(string eventType, Action<T, U, V> handler) { Add(eventType, handler); }
+        public static void AddEventListener<T, U, V, W>(string eventType, Action<T, U, V, W> handler) { Add(eventType, handler); }
 
         public static void RemoveEventListener(string eventType, Action handler) { Remove(eventType, handler); }
         public static void RemoveEventListener<T>(string eventType, Action<T> handler) { Remove(eventType, handler); }
         public static void RemoveEventListener<T, U>(string eventType, Action<T, U> handler) { Remove(eventType, handler); }
         public static void RemoveEventListener<T, U, V>(string eventType, Action<T, U, V> handler) { Remove(eventType, handler); }
+        public static void RemoveEventListener<T, U, V, W>(string eventType, Action<T, U, V, W> handler) { Remove(eventType, handler); }
 
         public static void TriggerEvent(string eventType)
         {
