@@ -609,7 +609,7 @@ public class AppInitializer : MonoBehaviour
     }
     string GetWWWStreamingAssetPath()
     {
-        return "jar:file://" + Application.dataPath + "!/" + "assets/";
+        return "file://" + Application.streamingAssetsPath + "/";
     }
 
     string GetWWWPersistentDataPath()
