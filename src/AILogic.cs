@@ -142,9 +142,7 @@ public class AILogic
             // Each candidate starts again from the board without any look-ahead moves on it.
             CopyMinMaxChessBoard_.CopyFrom(CopyMainChessBoard_);
 
-            // This is the caller's list itself, not a copy: removal below takes the shape out of
-            // selfBoardDataList and stays removed for later candidates and after return.
-            List<BoardData> myRemainBoardDataList = selfBoardDataList;
+            List<BoardData> myRemainBoardDataList = GetCloneBoardDataList(selfBoardDataList);
             CopyMinMaxChessBoard_.UpdateCamp(myFirstBoardData.GetPointsList(), selfCamp);
             RemoveFromBoardDataList(myRemainBoardDataList, myFirstBoardData.GetShapeType());
 
