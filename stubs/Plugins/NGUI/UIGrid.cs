@@ -40,7 +40,7 @@ public class UITable : MonoBehaviour
 {
 	public delegate void OnReposition();
 	public enum Direction { Down, Up }
-	public enum Sorting { None, Alphabetic }
+	public enum Sorting { None }
 
 	public int columns;
 	public Direction direction = Direction.Down;
@@ -71,9 +71,7 @@ public class UITable : MonoBehaviour
 
 	public List<Transform> GetChildList()
 	{
-		List<Transform> children = hideInactive ? NGUITools.ActiveChildren(transform) : NGUITools.AllChildren(transform);
-		if (sorting == Sorting.Alphabetic) children.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-		return children;
+		return hideInactive ? NGUITools.ActiveChildren(transform) : NGUITools.AllChildren(transform);
 	}
 
 	// Each child goes to the next cell of its row, by the size of its widgets; rows run down (or up).
@@ -89,7 +87,7 @@ public class UITable : MonoBehaviour
 			float top = direction == Direction.Down ? -y - padding.y - b.max.y : y + padding.y - b.min.y;
 			child.localPosition = new Vector3(x + padding.x - b.min.x, top, child.localPosition.z);
 			x += b.size.x + padding.x * 2f;
-			rowHeight = Mathf.Max(rowHeight, b.size.y + padding.y * 2f);
+			rowHeight = System.Math.Max(rowHeight, b.size.y + padding.y * 2f);
 			if (++column >= columns && columns > 0)
 			{
 				column = 0;
@@ -113,7 +111,7 @@ public class SpringPosition : MonoBehaviour
 
 	void Update()
 	{
-		Vector3 next = Vector3.Lerp(transform.localPosition, target, NGUIMath.SpringFactor(strength));
+		Vector3 next = transform.localPosition + (target - transform.localPosition) * NGUIMath.SpringFactor(strength);
 		if (Vector3.Distance(next, target) < 0.1f)
 		{
 			next = target;

@@ -24,7 +24,7 @@ public class UIPanel : UIRect
 
 public class UIScrollView : MonoBehaviour
 {
-	public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+	public enum Movement { Horizontal, Vertical }
 
 	public Movement movement = Movement.Horizontal;
 	public UIWidget.Pivot contentPivot = UIWidget.Pivot.TopLeft;
@@ -50,7 +50,7 @@ public class UIScrollView : MonoBehaviour
 	{
 		KeepStart();
 		UIPanel panel = GetComponent<UIPanel>();
-		if (transform.localPosition == mStartPosition && (panel == null || panel.clipOffset == mStartClipOffset)) return;
+		if (transform.localPosition == mStartPosition && (panel == null || (Vector3)panel.clipOffset == mStartClipOffset)) return;
 		transform.localPosition = mStartPosition;
 		if (panel == null) return;
 		panel.clipOffset = mStartClipOffset;
@@ -76,7 +76,7 @@ public class SpringPanel : MonoBehaviour
 	void Update()
 	{
 		Vector3 before = transform.localPosition;
-		Vector3 after = Vector3.Lerp(before, target, NGUIMath.SpringFactor(strength));
+		Vector3 after = before + (target - before) * NGUIMath.SpringFactor(strength);
 		if (Vector3.Distance(after, target) < 0.1f)
 		{
 			after = target;
