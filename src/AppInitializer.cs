@@ -609,7 +609,7 @@ public class AppInitializer : MonoBehaviour
     }
     string GetWWWStreamingAssetPath()
     {
-        return "file://" + Application.streamingAssetsPath + "/";
+        return "jar:file://" + Application.dataPath + "!/" + "assets/";
     }
 
     string GetWWWPersistentDataPath()
