@@ -16,7 +16,6 @@ public class StartTests
 
         // Without the stand-in server the start-up stops at the announcements, after the tables.
         Assert.True(PlayerLoop.RunUntil(() => DataConfigMgr.Instance.cfgMgr != null, 60));
-        PlayerLoop.Frame();
 
         Assert.Equal("Prefabs/UI/HomeUI.prefab", AssetBundleResources.Instance.LocalResourceList_.GetItemByName("HomeUI").Path);
         Assert.Equal("Computer", EnvVariablesMgr.Instance.GetGameString(1023));
