@@ -14,7 +14,7 @@ public class StartTests
         PlayerLoop.Start(GameStart.FirstScene);
         Assert.NotNull(LoadingPanel.Instance);
 
-        // Without the stand-in server the start-up stops at the announcements, after the tables.
+        // The steps that ask the servers may fail without the stand-in server; the tables load anyway.
         Assert.True(PlayerLoop.RunUntil(() => DataConfigMgr.Instance.cfgMgr != null, 60));
 
         Assert.Equal("Prefabs/UI/HomeUI.prefab", AssetBundleResources.Instance.LocalResourceList_.GetItemByName("HomeUI").Path);
