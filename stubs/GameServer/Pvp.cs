@@ -446,23 +446,29 @@ namespace GameServer
                 HighestScore = p.Rank(Mode).HighestScore, OrigHighestScore = p.Rank(Mode).OrigHighestScore,
                 OrigRankPoints = p.Rank(Mode).OrigRankPoints, CurRankPoints = p.Rank(Mode).RankPoints
             }).ToList();
+            Dictionary<Account, GS2CNotifyPvpAccount> results = new Dictionary<Account, GS2CNotifyPvpAccount>();
             foreach (Account p in Players)
             {
-                bool win = p == winner;
-                int score = Game.Total(Score(p)), money = 0, exp = 0;
-                List<ItemSimpleInfo> items = new List<ItemSimpleInfo>();
+                int score = Game.Total(Score(p));
+                GS2CNotifyPvpAccount result = new GS2CNotifyPvpAccount { BattleMode = Mode };
                 foreach (PvpRewardType row in Config.Tables.PvpRewardTypeManager.Where(r => r.PvpBattleMode == (int)Mode && r.StartScore <= score && score <= r.EndScore))
                 {
-                    money += row.ScoreRewardMoney + (win ? row.WinRewardMoney : 0);
-                    exp += row.ScoreRewardExp + (win ? row.WinRewardExp : 0);
-                    items.AddRange(Game.ItemList(row.RewardItem1ID, row.RewardItem1Num, row.RewardItem2ID, row.RewardItem2Num));
+                    result.RewardMoney += row.ScoreRewardMoney + (p == winner ? row.WinRewardMoney : 0);
+                    result.RewardExp += row.ScoreRewardExp + (p == winner ? row.WinRewardExp : 0);
+                    result.ItemList.AddRange(Game.ItemList(row.RewardItem1ID, row.RewardItem1Num, row.RewardItem2ID, row.RewardItem2Num));
                 }
                 if (MoneyGain.Contains(p))
-                    money *= Math.Max(2, AutoItemParam(e_ItemType.ITEMTYPE_MoneyGain));
-                details.Find(d => d.OID == p.OID).RewardMoney = money;
+                    result.RewardMoney *= Math.Max(2, AutoItemParam(e_ItemType.ITEMTYPE_MoneyGain));
+                details.Find(d => d.OID == p.OID).RewardMoney = result.RewardMoney;
+                result.AccountList.AddRange(details);
+                results[p] = result;
+            }
+            foreach (Account p in Players)
+            {
+                GS2CNotifyPvpAccount result = results[p];
                 p.PvpBattleCount++;
                 p.Send(MsgDef.GS2CAttrUpdate, new GS2CAttrUpdate { RoleOID = p.OID, AttrType = ROLEATTRTYPE.PvpBattleCount, AttrValue = p.PvpBattleCount, SoureType = Source });
-                if (win)
+                if (p == winner)
                 {
                     p.PvpWinCount++;
                     p.Send(MsgDef.GS2CAttrUpdate, new GS2CAttrUpdate { RoleOID = p.OID, AttrType = ROLEATTRTYPE.PvpWinCount, AttrValue = p.PvpWinCount, SoureType = Source });
@@ -471,16 +477,12 @@ namespace GameServer
                 if (Ranked)
                     Game.Progress(p, TASKTYPE.DAILY, 2);
                 if (Mode == PvpBattleMode.Mode_1v1_Practice)
-                    PracticeResult(p, win);
-                Game.AddMoney(p, money, Source);
-                Game.AddExp(p, exp, Source);
-                Game.AddItems(p, items);
-                if (p == Left)
-                    continue;
-                GS2CNotifyPvpAccount account = new GS2CNotifyPvpAccount { BattleMode = Mode, RewardMoney = money, RewardExp = exp };
-                account.AccountList.AddRange(details);
-                account.ItemList.AddRange(items);
-                p.Send(MsgDef.GS2CNotifyPvpAccount, account);
+                    PracticeResult(p, p == winner);
+                Game.AddMoney(p, result.RewardMoney, Source);
+                Game.AddExp(p, result.RewardExp, Source);
+                Game.AddItems(p, result.ItemList);
+                if (p != Left)
+                    p.Send(MsgDef.GS2CNotifyPvpAccount, result);
             }
             Console.WriteLine("[pvp] {0} battle over, winner {1}", Mode, winner != null ? winner.Name : "none");
         }
