@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using dordetec;
 
@@ -101,22 +100,16 @@ public class StoryLogicObject : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The story panel that ended its line has closed itself, which frees UIManager's one story
+    /// window for the next line.
+    /// </summary>
     void ProcNext()
     {
-        if (DialogueList_ != null)
+        if (DialogueList_ == null)
         {
-            StartCoroutine(ShowNextDialogue());
+            return;
         }
-    }
-
-    /// <summary>
-    /// Waits a frame: the story panel that ended its line has closed itself, and UIManager's one
-    /// story window slot is free only once that window is gone.
-    /// </summary>
-    IEnumerator ShowNextDialogue()
-    {
-        yield return null;
-
         DialogueIndex_++;
         if (DialogueIndex_ < DialogueList_.Count)
         {
