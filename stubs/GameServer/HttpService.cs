@@ -109,6 +109,8 @@ namespace GameServer
             else
             {
                 Console.WriteLine("[http] {0}: {1}", path, Encoding.UTF8.GetString(body));
+                if (lower == "analytics")
+                    World.AnalyticsEvents.Add(Encoding.UTF8.GetString(body));
             }
             return Text("ok");
         }

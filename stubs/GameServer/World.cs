@@ -96,6 +96,7 @@ namespace GameServer
         public static Seed Seed = new Seed();
         public static string Announcements = "{}";
         public static readonly HashSet<string> PaidOrders = new HashSet<string>();
+        public static readonly List<string> AnalyticsEvents = new List<string>();  // the posted events, oldest first
         static int NextId_ = 10000;
         public static readonly Random Random = new Random();
 

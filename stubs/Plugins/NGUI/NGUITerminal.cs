@@ -1,5 +1,5 @@
 // Stand-in glue between NGUI and the engine stand-in's terminal: what each widget shows for `show`
-// (a label's text, an input's value, a sprite's name, a toggle's state) and how `type` reaches an
+// (a label's text, an input's value, a sprite's name, a toggle's state, a bar's value) and how `type` reaches an
 // input (its value is set, then submitted). Registered when the Plugins assembly loads.
 using System.Runtime.CompilerServices;
 using UnityEngine;
@@ -22,6 +22,7 @@ static class NGUITerminal
 		if (component is UIInput input) return "input \"" + input.value + "\"";
 		if (component is UISprite sprite) return !string.IsNullOrEmpty(sprite.spriteName) ? "sprite " + sprite.spriteName : null;
 		if (component is UIToggle toggle) return toggle.value ? "toggle on" : "toggle off";
+		if (component is UIProgressBar bar) return "bar " + bar.value.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
 		return null;
 	}
 

@@ -63,7 +63,22 @@ public class UIToggle : MonoBehaviour
 public class UIInput : MonoBehaviour
 {
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
-	public string value { get; set; } = "";
+	string mValue = "";
+
+	// As in NGUI, the input's label (its child "Label", where the prefabs keep it) shows the value.
+	public string value
+	{
+		get { return mValue; }
+		set
+		{
+			mValue = value;
+			for (int i = 0; i < transform.childCount; i++)
+			{
+				UILabel label = transform.GetChild(i).name == "Label" ? transform.GetChild(i).GetComponent<UILabel>() : null;
+				if (label != null) label.text = value;
+			}
+		}
+	}
 
 	// What the Enter key does: tells the onSubmit delegates.
 	public void Submit() { EventDelegate.Execute(onSubmit); }
@@ -86,7 +101,12 @@ public class UIProgressBar : MonoBehaviour
 	}
 }
 
-public class UISlider : UIProgressBar { }
+public class UISlider : UIProgressBar
+{
+	// A drag along the bar moves the value by the dragged share of the bar's width, as the thumb
+	// follows the touch in NGUI.
+	void OnDrag(Vector2 delta) { value += delta.x / backgroundWidget.width; }
+}
 
 // Moves its object with each drag while it is enabled, so that it follows the pointer on screen.
 public class UIDragDropItem : MonoBehaviour
