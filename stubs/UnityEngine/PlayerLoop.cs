@@ -291,7 +291,8 @@ namespace UnityEngine
             "wait SECONDS      let the game run\n" +
             "show              list the active objects with what they show\n" +
             "quit              quit the game\n" +
-            "help              this list";
+            "help              this list\n" +
+            "A PATH names one object per part; siblings of one name are Name, Name#2, Name#3 ... as show lists them.";
 
         public static string Command(string line)
         {
@@ -368,9 +369,21 @@ namespace UnityEngine
             foreach (GameObject go in roots_.ToArray().Where(r => r.Live).Concat(GameObject.AllLive()))
             {
                 if (go.name != parts[0]) continue;
-                Transform found = go.transform_.FindPath(parts, 1, false);
+                Transform found = go.transform_;
+                for (int i = 1; i < parts.Length && found != null; i++) found = Child(found, parts[i]);
                 if (found != null && found.gameObject_.Live) return found.gameObject_;
             }
+            return null;
+        }
+
+        // Active siblings of one name are told apart as Name#2, Name#3, ... (the first keeps its name).
+        static Transform Child(Transform parent, string part)
+        {
+            int hash = part.LastIndexOf('#'), nth;
+            if (hash <= 0 || !int.TryParse(part.Substring(hash + 1), out nth)) nth = 1;
+            else part = part.Substring(0, hash);
+            foreach (Transform child in parent.children_)
+                if (child.name == part && child.gameObject_.activeSelf_ && --nth == 0) return child;
             return null;
         }
 
@@ -391,8 +404,14 @@ namespace UnityEngine
                     if (shown != null) text.Append("  [").Append(shown).Append(']');
                 }
             text.Append('\n');
+            Dictionary<string, int> seen = new Dictionary<string, int>();
             foreach (Transform child in go.transform_.children_)
-                if (child.gameObject_.activeSelf_) ShowTree(child.gameObject_, path + "/" + child.name, text);
+            {
+                if (!child.gameObject_.activeSelf_) continue;
+                int nth;
+                seen[child.name] = nth = seen.TryGetValue(child.name, out nth) ? nth + 1 : 1;
+                ShowTree(child.gameObject_, path + "/" + child.name + (nth > 1 ? "#" + nth : ""), text);
+            }
         }
     }
 
