@@ -51,12 +51,12 @@ public static class Play
 
     /// <summary>
     /// Starts the game from its first scene, signed in to the UC stand-in as the given account, with
-    /// a fresh data folder of its own (or the given one, to start again on the same device).
+    /// a fresh data folder of its own.
     /// </summary>
-    public static void StartGame(string account, string dataDir = null)
+    public static void StartGame(string account)
     {
         StartServer();
-        dataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
+        string dataDir = Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Environment.SetEnvironmentVariable("UC_ACCOUNT", account);
         GameStart.RegisterScenes();
@@ -67,9 +67,9 @@ public static class Play
     /// Starts the game and goes as a user would from the login screen to the home screen: the
     /// notice closed, the UC sign-in, Start game and, for a new account, the role creation.
     /// </summary>
-    public static void ToHome(string account, string dataDir = null)
+    public static void ToHome(string account)
     {
-        StartGame(account, dataDir);
+        StartGame(account);
         Assert.True(Until(() => LoginPanel.Instance != null));
         PlayerLoop.RunFor(1);
         Do("click " + LoginPath + "AnnouncementLogin(Clone)/Center_Anchor/Btn_Ok");
