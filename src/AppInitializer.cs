@@ -174,7 +174,7 @@ public class AppInitializer : MonoBehaviour
 
         int clientMidVersion = Convert.ToInt32(clientVersionAry[1].Trim());
         int serverMidVersion = Convert.ToInt32(serverVersionAry[1].Trim());
-        if (clientMidVersion < serverMidVersion)
+        if (clientMainVersion == serverMainVersion && clientMidVersion < serverMidVersion)
         {
             LoadingPanel.Instance.CheckBox("版本过旧, 请重新下载客户端.", CallDownLoadNewVersionGame);
             yield return new WaitForSeconds(30);
@@ -374,10 +374,10 @@ public class AppInitializer : MonoBehaviour
             
             string path = GetAbResPath(newitem.Path, newitem.Name);
             string readPath = new Uri(RuntimeSetting.RemoteResourceUri, "blokus/" + path).AbsoluteUri;
-            string writePath = Application.persistentDataPath + "/blokus/" + path;
-            // Entries whose path resolves outside the blokus folder, for example through ".."
-            // segments, are not written.
-            if (!IsInsideFolder(Application.persistentDataPath + "/blokus", writePath))
+            string writePath = Application.persistentDataPath + "/" + path;
+            // Entries whose path resolves outside the persistent data folder, for example through
+            // ".." segments, are not written.
+            if (!IsInsideFolder(Application.persistentDataPath, writePath))
             {
                 GameLog.LogError("Invalid resource path:" + path);
                 continue;
@@ -394,7 +394,7 @@ public class AppInitializer : MonoBehaviour
         SetDesc("下载最新fileinfo文件");
         Uri uriRes = new Uri(RuntimeSetting.RemoteResourceUri, "blokus/fileinfo.xml");
         string filepath = uriRes.AbsoluteUri;
-        yield return StartCoroutine(DownloadToLocal(filepath, Path.Combine(Application.persistentDataPath, "blokus/fileinfo.xml")));
+        yield return StartCoroutine(DownloadToLocal(filepath, Path.Combine(Application.persistentDataPath, "fileinfo.xml")));
         UpdateLocalGameVersion();
     }
 

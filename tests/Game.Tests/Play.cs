@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -51,12 +52,19 @@ public static class Play
 
     /// <summary>
     /// Starts the game from its first scene, signed in to the UC stand-in as the given account, with
-    /// a fresh data folder of its own.
+    /// a fresh data folder of its own (or the one of the run before, as a restart). A run left by
+    /// an earlier test is quit first (its links closed, its listeners gone), and what the game
+    /// sets up once per process is cleared, as a new process would have it: LoginSceneMgr's flag
+    /// that GameLogic exists and the folder LocalStorage has picked.
     /// </summary>
-    public static void StartGame(string account)
+    public static void StartGame(string account, bool sameData = false)
     {
         StartServer();
-        string dataDir = Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
+        Application.Quit();
+        typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
+        string dataDir = sameData ? Environment.GetEnvironmentVariable("GAME_DATA_DIR")
+            : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Environment.SetEnvironmentVariable("UC_ACCOUNT", account);
         GameStart.RegisterScenes();
@@ -79,14 +87,15 @@ public static class Play
         Assert.True(Until(() => Application.loadedLevelName != "Login"));
         if (Application.loadedLevelName == "CreateRole")
         {
-            PlayerLoop.RunFor(1);
-            Do("click UI Root/CreateRolePanel/Center_Anchor/Background/Btn_Ok");
+            Assert.True(Until(() => GameObject.Find(CreateRolePath + "NameInput").GetComponent<UIInput>().value != string.Empty));
+            Do("click " + CreateRolePath + "Btn_Ok");
         }
         Assert.True(Until(() => UIManager.Current is UIHomeManager));
         PlayerLoop.RunFor(1);
     }
 
     const string LoginPath = "UI Root/LoginPanel/Center_Anchor/";
+    const string CreateRolePath = "UI Root/CreateRolePanel/Center_Anchor/Background/";
 
     public static bool Until(Func<bool> done, float seconds = 30)
     {

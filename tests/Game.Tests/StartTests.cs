@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using pb;
+using ProtoBuf;
 using UnityEngine;
 using Xunit;
 
@@ -9,13 +11,10 @@ public class StartTests
     [Fact]
     public void StartUpLoadsTheShippedDataFiles()
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "GameStartTest"));
-        GameStart.RegisterScenes();
-        PlayerLoop.Start(GameStart.FirstScene);
+        // Start-up asks the stand-in server for the version and the remote resources first.
+        Play.StartGame("start-tables");
         Assert.NotNull(LoadingPanel.Instance);
-
-        // The steps that ask the servers may fail without the stand-in server; the tables load anyway.
-        Assert.True(PlayerLoop.RunUntil(() => DataConfigMgr.Instance.cfgMgr != null, 60));
+        Assert.True(Play.Until(() => Application.loadedLevelName == "Login"));
 
         Assert.Equal("Prefabs/UI/HomeUI.prefab", AssetBundleResources.Instance.LocalResourceList_.GetItemByName("HomeUI").Path);
         Assert.Equal("Computer", EnvVariablesMgr.Instance.GetGameString(1023));
@@ -25,5 +24,98 @@ public class StartTests
         PveStageData stage = PveStageDataManager.Instance.QueryPveStageData(1);
         Assert.Equal(4, stage.GetLimitDataList().Count);
         Assert.Equal("Medium", DataConfigMgr.Instance.QueryPveSimType(2).Name);
+    }
+
+    const string CheckBox = "UI Root/LoadingPanel/Center_Anchor/Background/CheckBox";
+
+    // The server publishes a client newer in its first two parts: the loading panel's box asks
+    // for the new client (OK opens the download address), and the game quits after the choice
+    // or after 30 seconds.
+    [Theory]
+    [InlineData("1.1.0", "BtnOk")]
+    [InlineData("2.0.0", "BtnCancel")]
+    [InlineData("1.2.3", null)]
+    public void ANewerClientOnTheServerAsksForItAndQuits(string latest, string button)
+    {
+        GameServer.Settings.Set("ClientVersion", latest);
+        StringWriter output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            Play.StartGame("version-" + latest);
+            Assert.True(Play.Until(() => GameObject.Find(CheckBox) != null));
+            if (button != null)
+            {
+                Play.Do("click " + CheckBox + "/" + button);
+            }
+            else
+            {
+                PlayerLoop.RunFor(29);
+                Assert.False(PlayerLoop.Quitting);
+                PlayerLoop.RunFor(2);
+            }
+        }
+        finally
+        {
+            Console.SetOut(console);
+            GameServer.Settings.Set("ClientVersion", "");
+        }
+        Assert.True(PlayerLoop.Quitting);
+        Assert.Equal("Start", Application.loadedLevelName);
+        Assert.Equal(button == "BtnOk", output.ToString().Contains("[OpenURL] " + GameServer.Settings.Get("DownloadUrl")));
+    }
+
+    [Theory]
+    [InlineData("1.0.7")]
+    [InlineData("0.9.0")]
+    public void AnEqualOrOlderClientOnTheServerGoesOnToLogin(string latest)
+    {
+        GameServer.Settings.Set("ClientVersion", latest);
+        try
+        {
+            Play.StartGame("version-" + latest);
+            Assert.True(Play.Until(() => Application.loadedLevelName == "Login"));
+        }
+        finally
+        {
+            GameServer.Settings.Set("ClientVersion", "");
+        }
+    }
+
+    // With IsUseRemoteRes on, a newer resource version on the server brings its SerializeData.txt
+    // into the data folder, and the game keeps using it when the server no longer offers it.
+    [Fact]
+    public void ANewerPublishedSerializeDataIsDownloadedAndUsedFromThenOn()
+    {
+        string publish = Path.Combine(Path.GetTempPath(), "GameTests", "publish-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(publish);
+        CfgReferenceManager tables;
+        using (FileStream file = File.OpenRead(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "SerializeData.txt")))
+            tables = Serializer.Deserialize<CfgReferenceManager>(file);
+        tables.GameConfigurationManager[0].AttackCountDown = 45;
+        using (FileStream file = File.Create(Path.Combine(publish, "SerializeData.txt")))
+            Serializer.Serialize(file, tables);
+        GameServer.Settings.Set("PublishDir", publish);
+        GameServer.Settings.Set("ResourceVersion", "1.0.1");
+        try
+        {
+            Play.StartGame("remote-res");
+            Assert.True(Play.Until(() => Application.loadedLevelName == "Login"));
+        }
+        finally
+        {
+            GameServer.Settings.Set("ResourceVersion", "");
+        }
+        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "jhx", "SerializeData.txt")));
+        Assert.Equal("1.0.1", LocalStorage.Instance.LoadRecord("GameVersion"));
+        Assert.Equal(45, GameConfig.Instance.GetAttackCountdown());
+
+        CfgReferenceManager first = DataConfigMgr.Instance.cfgMgr;
+        Play.StartGame("remote-res", true);
+        Assert.True(Play.Until(() => Application.loadedLevelName == "Login"));
+        Assert.NotSame(first, DataConfigMgr.Instance.cfgMgr);
+        Assert.Equal(45, GameConfig.Instance.GetAttackCountdown());
+        Assert.NotNull(AssetBundleResources.Instance.LocalResourceList_.GetItem("jhx/SerializeData.txt"));
     }
 }
