@@ -55,8 +55,7 @@ public static class Play
     /// a fresh data folder of its own (or the one of the run before, as a restart). A run left by
     /// an earlier test is quit first (its links closed, its listeners gone), and what the game
     /// sets up once per process is cleared, as a new process would have it: LoginSceneMgr's flag
-    /// that GameLogic exists, the folder LocalStorage has picked and the analytics' mark that the
-    /// application has quit.
+    /// that GameLogic exists and the folder LocalStorage has picked.
     /// </summary>
     public static void StartGame(string account, bool sameData = false)
     {
@@ -64,7 +63,6 @@ public static class Play
         Application.Quit();
         typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
-        typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager").GetField("AppQuit_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         string dataDir = sameData ? Environment.GetEnvironmentVariable("GAME_DATA_DIR")
             : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
@@ -77,9 +75,9 @@ public static class Play
     /// Starts the game and goes as a user would from the login screen to the home screen: the
     /// notice closed, the UC sign-in, Start game and, for a new account, the role creation.
     /// </summary>
-    public static void ToHome(string account, bool sameData = false)
+    public static void ToHome(string account)
     {
-        StartGame(account, sameData);
+        StartGame(account);
         Assert.True(Until(() => LoginPanel.Instance != null));
         PlayerLoop.RunFor(1);
         Do("click " + LoginPath + "AnnouncementLogin(Clone)/Center_Anchor/Btn_Ok");
