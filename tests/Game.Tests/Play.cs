@@ -55,13 +55,15 @@ public static class Play
     /// a fresh data folder of its own (or the one of the run before, as a restart). A run left by
     /// an earlier test is quit first (its links closed, its listeners gone), and what the game
     /// sets up once per process is cleared, as a new process would have it: LoginSceneMgr's flag
-    /// that GameLogic exists and the folder LocalStorage has picked.
+    /// that GameLogic exists, the analytics' flag that the application quit and the folder
+    /// LocalStorage has picked.
     /// </summary>
     public static void StartGame(string account, bool sameData = false)
     {
         StartServer();
         Application.Quit();
         typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager").GetField("AppQuit_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
         string dataDir = sameData ? Environment.GetEnvironmentVariable("GAME_DATA_DIR")
             : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
@@ -72,13 +74,21 @@ public static class Play
     }
 
     /// <summary>
-    /// Starts the game and goes as a user would from the login screen to the home screen: the
-    /// notice closed, the UC sign-in, Start game and, for a new account, the role creation.
+    /// Starts the game and goes as a user would from the login screen to the home screen.
     /// </summary>
     public static void ToHome(string account)
     {
         StartGame(account);
-        Assert.True(Until(() => LoginPanel.Instance != null));
+        SignInToHome();
+    }
+
+    /// <summary>
+    /// Goes from the login screen (once it is up) to the home screen: the notice closed, the UC
+    /// sign-in, Start game and, for a new account, the role creation.
+    /// </summary>
+    public static void SignInToHome()
+    {
+        Assert.True(Until(() => Application.loadedLevelName == "Login"));
         PlayerLoop.RunFor(1);
         Do("click " + LoginPath + "AnnouncementLogin(Clone)/Center_Anchor/Btn_Ok");
         Do("click " + LoginPath + "Background/UCLoginContainer/LoginBtn");
