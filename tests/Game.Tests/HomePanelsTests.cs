@@ -117,7 +117,8 @@ public class HomePanelsTests
         Click(Home + "Btn_Help");
         Assert.False(Shown("One shot audio"));
 
-        Play.ToHome("settings1", true);
+        Play.StartGame("settings1", true);
+        Play.SignInToHome();
         Assert.True(UIGlobal.AudioSourceBackground_.isPlaying);
         Assert.Equal(0.5f, UIGlobal.AudioSourceBackground_.volume, 3);
         Click(Home + "Btn_Setting");

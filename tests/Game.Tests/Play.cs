@@ -55,8 +55,8 @@ public static class Play
     /// a fresh data folder of its own (or the one of the run before, as a restart). A run left by
     /// an earlier test is quit first (its links closed, its listeners gone), and what the game
     /// sets up once per process is cleared, as a new process would have it: LoginSceneMgr's flag
-    /// that GameLogic exists, the analytics' flag that the application quit and the folder
-    /// LocalStorage has picked.
+    /// that GameLogic exists, the analytics' flag that the application quit, the folder
+    /// LocalStorage has picked and the player's items, friends, mails, tasks and sign-in days.
     /// </summary>
     public static void StartGame(string account, bool sameData = false)
     {
@@ -65,6 +65,7 @@ public static class Play
         typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager").GetField("AppQuit_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
+        Player.Instance.ClearAllData();
         string dataDir = sameData ? Environment.GetEnvironmentVariable("GAME_DATA_DIR")
             : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
