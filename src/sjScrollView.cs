@@ -837,9 +837,8 @@ public class sjScrollView : MonoBehaviour
     /// </summary>
     public void UpdateCurListItemData()
     {
-        // The dictionary indexer throws if no item has been created yet, so the null check that
-        // follows does not cover that case.
-        sjScrollViewListItemManager Mgr = MapScrollViewObj_[CurPrefabName_];
+        sjScrollViewListItemManager Mgr = null;
+        MapScrollViewObj_.TryGetValue(CurPrefabName_, out Mgr);
         if (null == Mgr)
         {
             return;
