@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -59,8 +61,22 @@ public static class Play
         string dataDir = Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Environment.SetEnvironmentVariable("UC_ACCOUNT", account);
+        // A later game in this process is a new run of the program: the previous one ends as on
+        // quitting (its links close), and what a run starts from is reset (LoginSceneMgr makes
+        // GameLogic once a run; the previous objects' listeners and timers; the player's data).
+        if (GameLogic.Instance != null)
+            GameLogic.Instance.SendMessage("OnApplicationQuit");
+        Static(typeof(LoginSceneMgr), "IsHasClone_").SetValue(null, false);
+        ((IDictionary)Static(typeof(dordetec.EventDispatcher), "Listeners_").GetValue(null)).Clear();
+        ((IDictionary)Static(typeof(dordetec.TimerHeap), "Timers_").GetValue(null)).Clear();
+        Player.Instance.ClearAllData();
         GameStart.RegisterScenes();
         PlayerLoop.Start(GameStart.FirstScene);
+    }
+
+    static FieldInfo Static(Type type, string name)
+    {
+        return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
     }
 
     /// <summary>
