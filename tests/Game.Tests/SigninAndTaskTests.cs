@@ -89,8 +89,9 @@ public class SigninAndTaskTests
             GameConfiguration config = DataConfigMgr.Instance.QueryGameConfiguration(1);
             config.TaskOpenLev = 2;
             Play.Do("click " + Home + "BottomBtnsGrid/Btn_Task");
-            Assert.True(Play.Until(() => Play.Show().Contains("[\"Tasks open at level 2.\"]"), 2));
+            bool refused = Play.Until(() => Play.Show().Contains("[\"Tasks open at level 2.\"]"), 2);
             config.TaskOpenLev = 1;
+            Assert.True(refused);
             Assert.False(Active("HomeUI/TaskPanel"));
 
             Play.Do("click " + Home + "BottomBtnsGrid/Btn_Task");
