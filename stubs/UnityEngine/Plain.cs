@@ -22,7 +22,7 @@ namespace UnityEngine
         public float fieldOfView { get; set; }
         public int cullingMask { get; set; }
 
-        Vector3 Origin { get { return gameObject_ == null ? Vector3.zero : transform.position; } }
+        internal Vector3 Origin { get { return gameObject_ == null ? Vector3.zero : transform.position; } }
 
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {

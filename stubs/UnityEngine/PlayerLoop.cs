@@ -324,7 +324,10 @@ namespace UnityEngine
                     target = Resolve(rest);
                     if (target == null) return "no active object at " + rest;
                     if (!Touchable(target)) return rest + " does not take touches (its collider is disabled)";
-                    Input.mousePosition = Camera.WorldToScreen(target.transform_.position);
+                    Transform root = target.transform_;
+                    while (root.parent_ != null) root = root.parent_;
+                    Camera camera = CameraUnder(root);  // the camera of the touched object's UI
+                    Input.mousePosition = Camera.WorldToScreen(target.transform_.position - (camera != null ? camera.Origin : Vector3.zero));
                     string message = verb == "click" ? "OnClick" : "OnPress";
                     bool received = verb == "click" ? Messages.Send(target, message, null, false, false) : Messages.Send(target, message, verb == "press", true, false);
                     return received ? "" : "nothing at " + rest + " answers " + message;
@@ -352,6 +355,17 @@ namespace UnityEngine
                 default:
                     return "unknown command '" + verb + "'; type 'help'";
             }
+        }
+
+        static Camera CameraUnder(Transform t)
+        {
+            foreach (Component c in t.gameObject_.components_) if (c is Camera) return (Camera)c;
+            foreach (Transform child in t.children_)
+            {
+                Camera found = CameraUnder(child);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         // An object with a disabled collider does not take touches.

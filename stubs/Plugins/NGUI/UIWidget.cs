@@ -1,6 +1,7 @@
 // Stand-in for NGUI's widgets (UIRect, UIWidget, UILabel, UISprite, UITexture, UIAtlas), written
 // from the game's calls. Widgets keep what the game sets and give it back; there is no drawing,
 // and atlases are art, so they hold no sprites.
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public abstract class UIRect : MonoBehaviour
@@ -47,8 +48,26 @@ public class UIWidget : UIRect
 	public Texture mainTexture { get; set; }
 	public Material material { get { return mMaterial ?? (mMaterial = new Material()); } }
 
-	// The size comes from the art, which is not there: the widget keeps the size it has.
-	public void MakePixelPerfect() { }
+	// Sizes and places of the missing art that the game's rules read, not only its drawing: the
+	// battle board (BattlePanel's ChessBoard) spans its 14 x 14 cells of 42 pixels, and the board
+	// control's arrow buttons sit on its four sides, so that a press on one starts a turn by drag.
+	void Awake()
+	{
+		if (name == "ChessBoard") width = height = 14 * 42;
+		if (name == "BoardControl(Clone)")
+			foreach (var side in new[] { ("Btn_Left", -1, 0), ("Btn_Top", 0, 1), ("Btn_Right", 1, 0), ("Btn_Bottom", 0, -1) })
+				transform.Find(side.Item1).localPosition = new Vector3(side.Item2 * width / 2, side.Item3 * height / 2, 0);
+	}
+
+	// The size comes from the art, which is not there: the widget keeps the size it has, except a
+	// sprite named with its pixel size (the board's cells and pieces, e.g. "green1_44x44").
+	public void MakePixelPerfect()
+	{
+		Match size = this is UISprite ? Regex.Match(((UISprite)this).spriteName, @"_(\d+)x(\d+)$") : Match.Empty;
+		if (!size.Success) return;
+		width = int.Parse(size.Groups[1].Value);
+		height = int.Parse(size.Groups[2].Value);
+	}
 }
 
 public class UILabel : UIWidget
