@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: plain stand-ins that keep what callers set and read back -
 // cameras, audio, colliders, textures, materials, animation, particle systems, the Android
-// bridge (each call printed) and the ContextMenu attribute.
+// bridge (each call printed; the activity's share calls answer as shared) and the ContextMenu
+// attribute.
 using System;
 
 namespace UnityEngine
@@ -145,9 +146,13 @@ namespace UnityEngine
             return default(FieldType);
         }
 
+        // The game's activity shares (ShareWX, ShareWeibo) and reports success as its native side
+        // does, by UnitySendMessage to "Main Camera".
         public void Call(string methodName, params object[] args)
         {
             Console.WriteLine("[Android] " + name_ + "." + methodName + "(" + string.Join(", ", args) + ")");
+            GameObject camera = methodName.StartsWith("Share") ? GameObject.Find("Main Camera") : null;
+            if (camera != null) camera.SendMessage("ShareSuccess");
         }
 
         public void Dispose() { }

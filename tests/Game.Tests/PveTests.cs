@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The player's side of a battle against the computer, played as a user plays it: a piece picked
+/// from the frames, turned with the board control's arrow buttons (a tap flips it, circling the
+/// pointer a quarter round on one turns it), dragged over its cells and put down by a tap.
+/// </summary>
+static class PveBoard
+{
+    public const string Battle = "HomeUI/BattlePanel/Center_Anchor/Background/";
+    public const string Control = Battle + "GirdContainer/ChessBoard/BoardControl(Clone)";
+    public const string Result = "HomeUI/PveAccountPanel/Center_Anchor/";
+    // The stand-in camera shows 2 world units over the 720 pixels of the screen's height.
+    const float PixelsPerUnit = 360;
+    static BlockGirdManager Grid { get { return BlockGirdManager.Instance; } }
+
+    public static bool Over { get { return GameObject.Find(Result + "Background/BtnsGrid") != null; } }
+
+    static bool ControlShown { get { return GameObject.Find(Control) != null; } }
+
+    /// <summary>
+    /// Waits for the player's turn, false when the battle ends first.
+    /// </summary>
+    public static bool MyTurn()
+    {
+        PlayerLoop.Frame();
+        Assert.True(Play.Until(() => Over || BattleActorManager.Instance.GetGameStart() && BattleActorManager.Instance.GetCurTurn() == e_Camp.Red && !ControlShown
+            && !BattleActorManager.Instance.IsSelfGameOver(), 60));
+        return !Over;
+    }
+
+    static string Drag(string path, float dx, float dy)
+    {
+        return Play.Do(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", path, dx * PixelsPerUnit, dy * PixelsPerUnit));
+    }
+
+    /// <summary>
+    /// Puts down the first legal placement the choice accepts (the biggest first) and returns it.
+    /// </summary>
+    public static BoardData Move(Func<BoardData, bool> choice = null)
+    {
+        List<BoardFrame> frames = BattleActorManager.Instance.GetBoardFrameList(e_Camp.Red).Where(f => f.GetBoardData() != null).ToList();
+        BoardData move = Grid.GetAllPlaceableBoardData(frames.Select(f => f.GetBoardData()).ToList(), e_Camp.Red, false, false)
+            .Where(choice ?? (m => true)).OrderByDescending(m => m.GetSize()).First();
+        var cells = move.GetPointsList().Select(p => (p.Row, p.Column)).OrderBy(c => c).ToList();
+        for (int way = 0; way < 16; way++)
+        {
+            var shape = BoardData.CreateBlockShapeData(move.GetShapeType()).GetPointsList().Select(p => (p.Row, p.Column)).ToList();
+            for (int turn = 0; turn < way / 4; turn++) shape = shape.Select(p => (-p.Item2, p.Item1)).ToList();
+            shape = shape.Select(p => ((way & 2) != 0 ? -p.Item1 : p.Item1, (way & 1) != 0 ? -p.Item2 : p.Item2)).OrderBy(c => c).ToList();
+            var anchor = (cells[0].Item1 - shape[0].Item1, cells[0].Item2 - shape[0].Item2);
+            if (!shape.Select(p => (p.Item1 + anchor.Item1, p.Item2 + anchor.Item2)).SequenceEqual(cells)) continue;
+
+            frames.First(f => f.GetShapeType() == move.GetShapeType()).gameObject.SendMessage("OnClick");
+            for (int turn = 0; turn < way / 4; turn++) QuarterTurnClockwise();
+            if ((way & 1) != 0) Assert.Equal("", Play.Do("press " + Control + "/Btn_Left") + Play.Do("release " + Control + "/Btn_Left"));
+            if ((way & 2) != 0) Assert.Equal("", Play.Do("press " + Control + "/Btn_Top") + Play.Do("release " + Control + "/Btn_Top"));
+            PlayerLoop.Frame();
+            Transform chessBoard = GameObject.Find(Battle + "GirdContainer/ChessBoard").transform;
+            Block pieceAnchor = GameObject.Find(Control).GetComponent<BoardControl>().GetBoard().GetBlockByLocalCoordinate(0, 0);
+            Vector3 to = new Vector3(anchor.Item2 * 42, anchor.Item1 * 42, 0) - chessBoard.InverseTransformPoint(pieceAnchor.transform.position);
+            Assert.Equal("", Play.Do("press " + Control) + Drag(Control, to.x, to.y));
+            PlayerLoop.Frame();
+            Assert.Equal("", Play.Do("release " + Control));
+            PlayerLoop.Frame();
+            // A short drag ends as a tap and already put the piece down.
+            if (ControlShown) Assert.Equal("", Play.Do("press " + Control) + Play.Do("release " + Control));
+            Assert.All(cells, c => Assert.Equal(e_Camp.Red, Grid.GetBlock(c.Item1, c.Item2).GetCamp()));
+            return move;
+        }
+        throw new InvalidOperationException("no turn of the shape fits");
+    }
+
+    // Presses the right arrow, circles the pointer a quarter round clockwise, holds and releases.
+    static void QuarterTurnClockwise()
+    {
+        string button = Control + "/Btn_Right";
+        Assert.Equal("", Play.Do("press " + button));
+        Vector3 at = GameObject.Find(button).transform.localPosition;
+        foreach (double degrees in new[] { 30.0, 60.0, 85.0 })
+        {
+            Vector3 next = new Vector3((float)Math.Cos(degrees * Math.PI / 180), -(float)Math.Sin(degrees * Math.PI / 180), 0) * 100;
+            Drag(button, next.x - at.x, next.y - at.y);
+            at = next;
+            PlayerLoop.Frame();
+        }
+        System.Threading.Thread.Sleep(250);
+        Assert.Equal("", Play.Do("release " + button));
+    }
+
+    /// <summary>
+    /// Plays the player's moves until the battle ends.
+    /// </summary>
+    public static void PlayToTheEnd()
+    {
+        while (MyTurn()) Move();
+        Assert.True(Play.Until(() => GameObject.Find(Result + "Background") != null, 10));
+    }
+
+    public static string Text(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+}
+
+[Collection("PlayerLoop")]
+public class PveTests
+{
+    const string Home = "HomeUI/BasePanel/Center_Anchor/";
+    const string Difficulty = "HomeUI/DifficultySelectPanel/Center_Anchor/Background/";
+
+    static void OpenBattleList(string title)
+    {
+        GameObject.Find(Home + "BattleItemFrame").GetComponentsInChildren<BattleListItem>()
+            .First(item => item.transform.FindChild("Title/Text").GetComponent<UILabel>().text == title).SendMessage("OnClick");
+        PlayerLoop.RunFor(0.5f);
+    }
+
+    [Fact]
+    public void ABattleAgainstTheComputerIsPlayedThroughTheBoardControlToItsResult()
+    {
+        Play.ToHome("pve-sim");
+        OpenBattleList("Battle the computer");
+        Play.Do("click " + Difficulty + "Btn_Middle");
+        Assert.True(Play.Until(() => Play.Show().Contains("Medium difficulty opens at level 2."), 2));
+        Play.Do("click " + Difficulty + "Btn_Easy");
+        Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart(), 20));
+        Assert.Equal("Rookie Bot", PveBoard.Text(PveBoard.Battle + "RivalContainer/Name/Text"));
+
+        BoardData first = PveBoard.Move();
+        Assert.Contains(first.GetPointsList(), c => c.IsEqual(4, 4));
+        Assert.Equal("50", PveBoard.Text(PveBoard.Battle + "Score/SelfScore"));
+        PveBoard.PlayToTheEnd();
+
+        ScoresData self = BlockGirdManager.Instance.GetScoresData(e_Camp.Red), rival = BlockGirdManager.Instance.GetScoresData(e_Camp.Blue);
+        bool won = self.GetTotalScores() >= rival.GetTotalScores();
+        Assert.Equal(won, GameObject.Find(PveBoard.Result + "Background/TitleContainer/win") != null);
+        string rows = PveBoard.Result + "Background/ResultList/Grid/PvpAccountItem(Clone)";
+        Assert.Equal(self.GetTotalScores().ToString(), PveBoard.Text(rows + (won ? "" : "#2") + "/Score/Value"));
+        int money = int.Parse(PveBoard.Text(PveBoard.Result + "Background/RewardContainer/RewardMoney/Value"));
+        Assert.True(money > 0);
+        Assert.Equal((500 + money).ToString(), PveBoard.Text(Home + "Money/Value"));
+
+        Play.Do("click " + rows + (won ? "" : "#2") + "/Btn_Detail");
+        PlayerLoop.RunFor(0.5f);
+        string detail = "HomeUI/ScoreDetailPanel/Center_Anchor/Background/";
+        Assert.Equal(self.GetObstructsRivalScores().ToString(), PveBoard.Text(detail + "ObstructRivalScores/Value"));
+        Assert.Equal(self.GetTotalScores().ToString(), PveBoard.Text(detail + "TotalScores/Value"));
+        Play.Do("click " + detail + "Btn_Close");
+
+        Play.Do("click " + PveBoard.Result + "Background/BtnsGrid/Btn_Again");
+        Assert.True(Play.Until(() => BlockGirdManager.Instance.GetNotEmptyBlock().Count == 0 && BattleActorManager.Instance.GetRemainBoardDataList(e_Camp.Red).Count == 21, 10));
+        Assert.Equal("0", PveBoard.Text(PveBoard.Battle + "Score/SelfScore"));
+        PveBoard.Move();
+        Play.Do("click " + PveBoard.Battle + "SelfContainer/LeftButtons/Btn_Surrender");
+        PlayerLoop.RunFor(0.5f);
+        Play.Do("click HomeUI/SurrenderPanel/Center_Anchor/Background/Btn_Ok");
+        Assert.True(Play.Until(() => GameObject.Find(PveBoard.Result + "Background/BtnsGrid/Btn_Quit") != null, 10));
+        Play.Do("click " + PveBoard.Result + "Background/BtnsGrid/Btn_Quit");
+        PlayerLoop.RunFor(0.5f);
+        Assert.Null(GameObject.Find("HomeUI/BattlePanel"));
+    }
+}
