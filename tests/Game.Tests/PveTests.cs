@@ -165,4 +165,80 @@ public class PveTests
         PlayerLoop.RunFor(0.5f);
         Assert.Null(GameObject.Find("HomeUI/BattlePanel"));
     }
+
+    [Fact]
+    public void SurrenderingAHardBattleEndsItAsALossAfterTheComputerAnsweredOnItsThread()
+    {
+        Play.ToHome("pve-hard");
+        for (int level = 2; level <= 3; level++)
+        {
+            Play.Do("click " + Home + "Btn_Test");
+            Assert.True(Play.Until(() => GameObject.Find("HomeUI/GrowLevTipPanel/Center_Anchor/Background/Btn_OK") != null, 10));
+            Play.Do("click HomeUI/GrowLevTipPanel/Center_Anchor/Background/Btn_OK");
+            Assert.True(Play.Until(() => Player.Instance.GetLev() == level && GameObject.Find("HomeUI/GrowLevTipPanel") == null, 10));
+        }
+        OpenBattleList("Battle the computer");
+        Play.Do("click " + Difficulty + "Btn_Hard");
+        Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart(), 20));
+        Assert.Equal("Master Bot", PveBoard.Text(PveBoard.Battle + "RivalContainer/Name/Text"));
+        PveBoard.Move();
+        Assert.True(PveBoard.MyTurn());
+        Assert.Contains(BlockGirdManager.Instance.GetNotEmptyBlock(), b => b.GetCamp() == e_Camp.Blue);
+
+        Play.Do("click " + PveBoard.Battle + "SelfContainer/LeftButtons/Btn_Surrender");
+        PlayerLoop.RunFor(0.5f);
+        Play.Do("click HomeUI/SurrenderPanel/Center_Anchor/Background/Btn_Cancel");
+        PlayerLoop.RunFor(0.5f);
+        Assert.Null(GameObject.Find("HomeUI/SurrenderPanel"));
+        Assert.False(BattleActorManager.Instance.IsSurrender(e_Camp.Red));
+        Play.Do("click " + PveBoard.Battle + "SelfContainer/LeftButtons/Btn_Surrender");
+        PlayerLoop.RunFor(0.5f);
+        Play.Do("click HomeUI/SurrenderPanel/Center_Anchor/Background/Btn_Ok");
+        Assert.True(Play.Until(() => Play.Show().Contains("[\"You surrendered.\"]"), 5));
+        Assert.True(Play.Until(() => PveBoard.Over, 10));
+        PlayerLoop.RunFor(3);
+        Assert.NotNull(GameObject.Find(PveBoard.Result + "Background/TitleContainer/lose"));
+        Assert.Equal("0", PveBoard.Text(PveBoard.Result + "Background/RewardContainer/RewardMoney/Value"));
+        Assert.Equal("0", PveBoard.Text(PveBoard.Result + "Background/RewardContainer/RewardExp/Value"));
+    }
+
+    [Fact]
+    public void AResultIsSharedToTheChosenTargetAndTheShareTipShows()
+    {
+        Play.ToHome("pve-share");
+        OpenBattleList("Battle the computer");
+        Play.Do("click " + Difficulty + "Btn_Easy");
+        Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart(), 20));
+        // The shortest way to a result: giving up.
+        Play.Do("click " + PveBoard.Battle + "SelfContainer/LeftButtons/Btn_Surrender");
+        PlayerLoop.RunFor(0.5f);
+        Play.Do("click HomeUI/SurrenderPanel/Center_Anchor/Background/Btn_Ok");
+        Assert.True(Play.Until(() => PveBoard.Over, 10));
+        PlayerLoop.RunFor(3);
+        System.IO.StringWriter device = new System.IO.StringWriter();
+        System.IO.TextWriter console = Console.Out;
+        Console.SetOut(device);
+        try
+        {
+            Play.Do("click " + PveBoard.Result + "Background/BtnsGrid/Btn_Share");
+            PlayerLoop.RunFor(0.5f);
+            foreach (string target in new[] { "Weixin", "XLweibo" })
+            {
+                Play.Do("click HomeUI/SharePanel/Center_Anchor/Background/ShareTypeGrid/" + target);
+                Assert.True(Play.Until(() => Play.Show().Contains("[\"分享成功\"]"), 2));
+                PlayerLoop.RunFor(1);
+            }
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        string screenshot = Application.persistentDataPath + "/Screenshot.png";
+        Assert.Contains("com.unity3d.player.UnityPlayer.currentActivity.ShareWX(", device.ToString());
+        Assert.Contains(", " + screenshot + ", True)", device.ToString());
+        Assert.Contains(".ShareWeibo(", device.ToString());
+        Play.Do("click HomeUI/SharePanel/Center_Anchor/Shelter");
+        PlayerLoop.RunFor(0.5f);
+        Assert.Null(GameObject.Find("HomeUI/SharePanel"));
+    }
 }
