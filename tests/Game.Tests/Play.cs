@@ -80,6 +80,9 @@ public static class Play
         ((IDictionary)Static(typeof(dordetec.EventDispatcher), "Listeners_").GetValue(null)).Clear();
         ((IDictionary)Static(typeof(dordetec.TimerHeap), "Timers_").GetValue(null)).Clear();
         Player.Instance.ClearAllData();
+        // No level-up popup holds a result back, and no battle has started.
+        PlayerMsgHandler.Instance.SetGrowLev(false);
+        BattleActorManager.Instance.SetGameStart(false);
         GameStart.RegisterScenes();
         PlayerLoop.Start(GameStart.FirstScene);
     }

@@ -294,4 +294,47 @@ public class PveRulesTests
         foreach (BoardData move in moves) Assert.Contains(Key(move.GetPointsList()), legal);
         Assert.True(Place(e_Camp.Blue, moves[2].GetPointsList().Select(p => (p.Row, p.Column)).ToArray()));
     }
+
+    // A stage of the given pass condition and pieces (Red the player's, moving first), played
+    // through the battle panel as a stage row opens it: the player's pieces put down in the given
+    // order (or given up at once); whether the result shows a pass.
+    static bool StagePassed(int id, e_PassCondition condition, string param, e_ShapeType[] mine, e_ShapeType[] rivals, bool giveUp = false)
+    {
+        pb.BlokusEditorFile layout = new pb.BlokusEditorFile { Name = "Rules" + id };
+        layout.InitialShapeDataList.AddRange(mine.Select(t => new pb.BlokusEditorData { Camp = 1, ShapeType = (int)t }));
+        layout.InitialShapeDataList.AddRange(rivals.Select(t => new pb.BlokusEditorData { Camp = 2, ShapeType = (int)t }));
+        MessDataMgr.Instance.GetMessFileList().Add(layout);
+        PveStageData stage = new PveStageData(new pb.PveStageType { ID = id, Name = "", NpcName = "Rules", NpcHeadIcon = "", ContentName = layout.Name,
+            PassCondition = (int)condition, PassParam1 = param, PassParam2 = "", StartCamp = 1, RedCampFaction = 1, BlueCampFaction = 2, Difficulty = 1 });
+        UIManager.OnShowWindow<BattlePanel>(UIWindowShowMode.DoNothing_SecondWindow, e_GameMode.Pve, pb.PveBattleMode.Mode_Stage, stage);
+        Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart(), 20));
+        if (giveUp)
+        {
+            Play.Do("click " + PveBoard.Battle + "SelfContainer/LeftButtons/Btn_Surrender");
+            PlayerLoop.RunFor(0.5f);
+            Play.Do("click HomeUI/SurrenderPanel/Center_Anchor/Background/Btn_Ok");
+        }
+        for (int i = 0; !giveUp && PveBoard.MyTurn(); i++) PveBoard.Move(m => m.GetShapeType() == mine[i]);
+        Assert.True(Play.Until(() => PveBoard.Over, 10));
+        PlayerLoop.RunFor(3);
+        bool passed = GameObject.Find(PveBoard.Result + "Background/TitleContainer/win") != null;
+        Play.Do("click " + PveBoard.Result + "Background/BtnsGrid/Btn_Quit");
+        PlayerLoop.RunFor(0.5f);
+        return passed;
+    }
+
+    [Fact]
+    public void EachPassConditionOfAStageDecidesItsResult()
+    {
+        Play.ToHome("pve-rules");
+        e_ShapeType I1 = e_ShapeType.I1, I2 = e_ShapeType.I2, I5 = e_ShapeType.I5, L5 = e_ShapeType.L5;
+        Assert.True(StagePassed(901, e_PassCondition.MoreScores, "", new[] { I5 }, new[] { I1 }));
+        Assert.False(StagePassed(902, e_PassCondition.MoreScores, "", new[] { I1 }, new[] { I5 }));
+        Assert.True(StagePassed(903, e_PassCondition.UseUpBlocksBySize, "[5]", new[] { I5, I1 }, new[] { I5, L5 }));
+        Assert.False(StagePassed(904, e_PassCondition.UseUpBlocksBySize, "[5]", new[] { I1, I5 }, new[] { L5 }));
+        Assert.True(StagePassed(905, e_PassCondition.PerfectAttack, "", new[] { I2, I1 }, new[] { I2 }));
+        Assert.False(StagePassed(906, e_PassCondition.PerfectAttack, "", new[] { I1, I2 }, new[] { I2 }));
+        Assert.True(StagePassed(907, e_PassCondition.UseDesignatedBoard, "", new[] { I2, I1 }, new[] { I5 }));
+        Assert.False(StagePassed(908, e_PassCondition.UseDesignatedBoard, "", new[] { I2, I1 }, new[] { I5 }, true));
+    }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -23,15 +24,25 @@ static class PveBoard
 
     static bool ControlShown { get { return GameObject.Find(Control) != null; } }
 
+    // The battle panel's own mark that the result is decided (and asked of the server).
+    static bool Decided
+    {
+        get
+        {
+            BattlePanel panel = GameObject.Find("HomeUI/BattlePanel").GetComponent<BattlePanel>();
+            return (bool)typeof(BattlePanel).GetField("IsGameOver_", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+        }
+    }
+
     /// <summary>
     /// Waits for the player's turn, false when the battle ends first.
     /// </summary>
     public static bool MyTurn()
     {
         PlayerLoop.Frame();
-        Assert.True(Play.Until(() => Over || BattleActorManager.Instance.GetGameStart() && BattleActorManager.Instance.GetCurTurn() == e_Camp.Red && !ControlShown
-            && !BattleActorManager.Instance.IsSelfGameOver(), 60));
-        return !Over;
+        Assert.True(Play.Until(() => Decided || BattleActorManager.Instance.GetGameStart() && BattleActorManager.Instance.GetCurTurn() == e_Camp.Red
+            && !ControlShown && !BattleActorManager.Instance.IsSelfGameOver(), 60));
+        return !Decided;
     }
 
     static string Drag(string path, float dx, float dy)
@@ -140,8 +151,10 @@ public class PveTests
         ScoresData self = BlockGirdManager.Instance.GetScoresData(e_Camp.Red), rival = BlockGirdManager.Instance.GetScoresData(e_Camp.Blue);
         bool won = self.GetTotalScores() >= rival.GetTotalScores();
         Assert.Equal(won, GameObject.Find(PveBoard.Result + "Background/TitleContainer/win") != null);
+        // The winner's row comes first.
         string rows = PveBoard.Result + "Background/ResultList/Grid/PvpAccountItem(Clone)";
-        Assert.Equal(self.GetTotalScores().ToString(), PveBoard.Text(rows + (won ? "" : "#2") + "/Score/Value"));
+        PvpAccountItem mine = GameObject.Find(PveBoard.Result + "Background/ResultList/Grid").GetComponentsInChildren<PvpAccountItem>()[won ? 0 : 1];
+        Assert.Equal(self.GetTotalScores().ToString(), mine.transform.FindChild("Score/Value").GetComponent<UILabel>().text);
         int money = int.Parse(PveBoard.Text(PveBoard.Result + "Background/RewardContainer/RewardMoney/Value"));
         Assert.True(money > 0);
         Assert.Equal((500 + money).ToString(), PveBoard.Text(Home + "Money/Value"));
@@ -240,5 +253,64 @@ public class PveTests
         Play.Do("click HomeUI/SharePanel/Center_Anchor/Shelter");
         PlayerLoop.RunFor(0.5f);
         Assert.Null(GameObject.Find("HomeUI/SharePanel"));
+    }
+
+    static string StageRow(int id)
+    {
+        return "HomeUI/PveStagePanel/Center_Anchor/Background/ListContainer/sjScrollView(Clone)/PveStageListItem(Clone)" + (id > 1 ? "#" + id : "");
+    }
+
+    static bool[] StagesPassed()
+    {
+        return GameObject.Find("HomeUI/PveStagePanel/Center_Anchor/Background/ListContainer").GetComponentsInChildren<PveStageListItem>()
+            .Select(row => row.transform.FindChild("PassedTip").gameObject.activeSelf).ToArray();
+    }
+
+    // Reads the story lines as they come, tapping each away.
+    static List<string> ReadStory()
+    {
+        List<string> lines = new List<string>();
+        while (Play.Until(() => GameObject.Find("HomeUI/StoryTopPanel") != null || GameObject.Find("HomeUI/StoryBottomPanel") != null, 1))
+        {
+            string panel = GameObject.Find("HomeUI/StoryTopPanel") != null ? "HomeUI/StoryTopPanel" : "HomeUI/StoryBottomPanel";
+            PlayerLoop.RunFor(2.5f);   // the line types itself out; at 3 s it would end by itself
+            lines.Add(PveBoard.Text(panel + "/Center_Anchor/Background/Content"));
+            Play.Do("click " + panel + "/Center_Anchor/Background");
+            PlayerLoop.Frame();
+        }
+        return lines;
+    }
+
+    [Fact]
+    public void AStagePlaysItsStoriesOnItsLayoutAndItsPassOpensTheNext()
+    {
+        Play.ToHome("pve-stage");
+        OpenBattleList("Stages");
+        Assert.Equal(new[] { false, false, false, false }, StagesPassed());
+        Play.Do("click " + StageRow(2));
+        PlayerLoop.RunFor(1);
+        Assert.Null(GameObject.Find("HomeUI/BattlePanel"));
+
+        Play.Do("click " + StageRow(1));
+        Assert.Equal(new[] { "The centre is frozen. Can you still beat me?", "Watch me." }, ReadStory());
+        Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart(), 20));
+        Assert.Equal("Pebble", PveBoard.Text(PveBoard.Battle + "RivalContainer/Name/Text"));
+        Assert.True(BlockGirdManager.Instance.GetBlock(6, 7).IsFreezeForCurCamp(e_Camp.Red));
+        Assert.Equal(6, BattleActorManager.Instance.GetRemainBoardDataList(e_Camp.Red).Count);
+        Assert.Equal(4, BattleActorManager.Instance.GetRemainBoardDataList(e_Camp.Blue).Count);
+        while (PveBoard.MyTurn()) PveBoard.Move();
+        Assert.Equal(new[] { "Well played. Boulder is waiting for you." }, ReadStory());
+        Assert.True(Play.Until(() => PveBoard.Over, 10));
+        PlayerLoop.RunFor(3);
+        Assert.NotNull(GameObject.Find(PveBoard.Result + "Background/TitleContainer/win"));
+        Assert.Null(GameObject.Find(PveBoard.Result + "Background/BtnsGrid/Btn_Again"));
+        Play.Do("click " + PveBoard.Result + "Background/BtnsGrid/Btn_Quit");
+        PlayerLoop.RunFor(1);
+        Assert.Equal(new[] { true, false, false, false }, StagesPassed());
+        Assert.True(PveStageDataManager.Instance.IsCanPass(PveStageDataManager.Instance.QueryPveStageData(2)));
+        Play.Do("click " + StageRow(2));
+        Assert.Equal(new[] { "My pieces are big. Yours too. Use them first!" }, ReadStory());
+        Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart(), 20));
+        Assert.Equal("Boulder", PveBoard.Text(PveBoard.Battle + "RivalContainer/Name/Text"));
     }
 }
