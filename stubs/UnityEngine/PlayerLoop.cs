@@ -54,6 +54,8 @@ namespace UnityEngine
         // In-process (tests): a fresh world with the first scene loaded; frames are driven by the caller.
         public static void Start(string firstScene)
         {
+            // A new start is a new run of the program: the previous one ends as on quitting.
+            DoQuit();
             foreach (GameObject root in roots_) root.DestroyQuietly(false);
             roots_.Clear();
             scripts_.Clear();

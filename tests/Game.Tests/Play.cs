@@ -63,10 +63,6 @@ public static class Play
     {
         StartServer();
         Application.Quit();
-        typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager").GetField("AppQuit_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
-        Player.Instance.ClearAllData();
         string dataDir = sameData ? Environment.GetEnvironmentVariable("GAME_DATA_DIR")
             : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
@@ -74,9 +70,9 @@ public static class Play
         // A later game in this process is a new run of the program: the previous one ends as on
         // quitting (its links close), and what a run starts from is reset (LoginSceneMgr makes
         // GameLogic once a run; the previous objects' listeners and timers; the player's data).
-        if (GameLogic.Instance != null)
-            GameLogic.Instance.SendMessage("OnApplicationQuit");
         Static(typeof(LoginSceneMgr), "IsHasClone_").SetValue(null, false);
+        Static(typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager"), "AppQuit_").SetValue(null, false);
+        typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
         ((IDictionary)Static(typeof(dordetec.EventDispatcher), "Listeners_").GetValue(null)).Clear();
         ((IDictionary)Static(typeof(dordetec.TimerHeap), "Timers_").GetValue(null)).Clear();
         Player.Instance.ClearAllData();
