@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -59,6 +60,10 @@ public static class Play
         string dataDir = Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Environment.SetEnvironmentVariable("UC_ACCOUNT", account);
+        // A run of the program makes one GameLogic (LoginSceneMgr's static flag) and one player:
+        // a later game in this process starts as a new run.
+        typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        Player.Instance.ClearAllData();
         GameStart.RegisterScenes();
         PlayerLoop.Start(GameStart.FirstScene);
     }
