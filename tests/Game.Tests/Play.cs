@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -60,12 +61,22 @@ public static class Play
         string dataDir = Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Environment.SetEnvironmentVariable("UC_ACCOUNT", account);
-        // A run of the program makes one GameLogic (LoginSceneMgr's static flag) and one player:
-        // a later game in this process starts as a new run.
-        typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        // A later game in this process is a new run of the program: the previous one ends as on
+        // quitting (its links close), and what a run starts from is reset (LoginSceneMgr makes
+        // GameLogic once a run; the previous objects' listeners and timers; the player's data).
+        if (GameLogic.Instance != null)
+            GameLogic.Instance.SendMessage("OnApplicationQuit");
+        Static(typeof(LoginSceneMgr), "IsHasClone_").SetValue(null, false);
+        ((IDictionary)Static(typeof(dordetec.EventDispatcher), "Listeners_").GetValue(null)).Clear();
+        ((IDictionary)Static(typeof(dordetec.TimerHeap), "Timers_").GetValue(null)).Clear();
         Player.Instance.ClearAllData();
         GameStart.RegisterScenes();
         PlayerLoop.Start(GameStart.FirstScene);
+    }
+
+    static FieldInfo Static(Type type, string name)
+    {
+        return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
     }
 
     /// <summary>
