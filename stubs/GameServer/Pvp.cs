@@ -332,8 +332,8 @@ namespace GameServer
                     break;
                 case e_ItemType.ITEMTYPE_TimeFreeze:
                     PausedUntil_ = now + type.ContinueTime;
-                    TurnEnd_ += type.ContinueTime;
                     SendBoth(MsgDef.GS2CUpdatePvpCountDown, new GS2CUpdatePvpCountDown { UpdateType = GS2CUpdatePvpCountDown.CountDownType.Pause, CountDown = Remaining(now), CurTick = now });
+                    TurnEnd_ += type.ContinueTime;
                     break;
                 case e_ItemType.ITEMTYPE_ScreenJamming:
                     JamUntil_ = now + type.ContinueTime;

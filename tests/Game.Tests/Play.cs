@@ -95,7 +95,8 @@ public static class Play
         Assert.True(Until(() => Application.loadedLevelName != "Login"));
         if (Application.loadedLevelName == "CreateRole")
         {
-            PlayerLoop.RunFor(1);
+            // The name the server suggests fills the input first.
+            Assert.True(Until(() => GameObject.Find("UI Root/CreateRolePanel/Center_Anchor/Background/NameInput").GetComponent<UIInput>().value != ""));
             Do("click UI Root/CreateRolePanel/Center_Anchor/Background/Btn_Ok");
         }
         Assert.True(Until(() => UIManager.Current is UIHomeManager));

@@ -28,9 +28,12 @@ public class ShopTests
         string row = Shop + "ListGrid/ItemListContainer/sjScrollView(Clone)/ShopListItem(Clone)/";
         Assert.Equal("Move first in the next battle.", Label(row + "Desc"));
 
-        // The first row, the Hourglass at 30: two of them.
+        // The first row, the Hourglass at 30: never fewer than one, two of them.
         Play.Do("click " + row + "BuyButton");
         Assert.True(Play.Until(() => GameObject.Find(Purchase + "Btn_Ok") != null));
+        Play.Do("click " + Purchase + "PurchaseNum/Sub");
+        Assert.Equal("1", Label(Purchase + "PurchaseNum/Value"));
+        Assert.Equal("30", Label(Purchase + "Cost/GoldIcon/Value"));
         Play.Do("click " + Purchase + "PurchaseNum/Add");
         Play.Do("click " + Purchase + "PurchaseNum/Add");
         Play.Do("click " + Purchase + "PurchaseNum/Sub");
@@ -41,17 +44,20 @@ public class ShopTests
         Assert.True(Play.Until(() => Label(Home + "Money/Value") == "440"));
         Assert.Equal("2", Label(row + "ItemIconContainer/ItemIcon(Clone)/CountDi/Count"));
 
-        // Fifteen cost 450: refused before anything is sent.
+        // Fifteen cost 450: refused before anything is sent; fourteen, 420, are bought.
         Play.Do("click " + row + "BuyButton");
         Assert.True(Play.Until(() => GameObject.Find(Purchase + "Btn_Ok") != null));
         for (int i = 1; i < 15; i++)
             Play.Do("click " + Purchase + "PurchaseNum/Add");
+        Assert.Equal("450", Label(Purchase + "Cost/GoldIcon/Value"));
         Play.Do("click " + Purchase + "Btn_Ok");
         Assert.True(Tip("Not enough gold."));
-        PlayerLoop.RunFor(1);
-        Assert.Equal(2, Player.Instance.ItemDataMgr.GetItemCount(1));
         Assert.Equal(440, Player.Instance.GetMoney());
-        Play.Do("click " + Purchase + "Btn_Close");
+        Play.Do("click " + Purchase + "PurchaseNum/Sub");
+        Play.Do("click " + Purchase + "Btn_Ok");
+        Assert.True(Play.Until(() => Player.Instance.ItemDataMgr.GetItemCount(1) == 16));
+        Assert.Equal(20, Player.Instance.GetMoney());
+        Assert.Null(GameObject.Find(Purchase + "Btn_Ok"));
         Play.Do("click HomeUI/ShopPanel/Center_Anchor/Btn_Close");
         PlayerLoop.RunFor(1);
 

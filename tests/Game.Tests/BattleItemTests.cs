@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using GameServer;
+using pb;
+using ProtoBuf;
+using UnityEngine;
+using Xunit;
+
+[Collection("PlayerLoop")]
+public class BattleItemTests
+{
+    const string Background = "HomeUI/BattlePanel/Center_Anchor/Background/";
+    const string Bar = Background + "ItemsContainer/ItemsDi/Container/Grid/";
+
+    /// <summary>
+    /// The other side of a PvP battle: a role of the stand-in server signed in to its game port
+    /// over a link of its own, sending what the game would send and reading what it is sent.
+    /// </summary>
+    class Rival
+    {
+        readonly NetworkStream Stream_;
+
+        public Rival(string name, int firstAttackItems)
+        {
+            Account account;
+            lock (World.Lock)
+            {
+                account = World.NewAccount("sid-" + name);
+                World.CreateRole(account, name, "icon_touxianga02", 2);
+                account.Key = name;
+                account.Items[1] = firstAttackItems;
+            }
+            Stream_ = new TcpClient("127.0.0.1", Settings.GetInt("GamePort")).GetStream();
+            new Thread(() => { try { Stream_.CopyTo(Stream.Null); } catch (Exception) { } }) { IsBackground = true }.Start();
+            Send(MsgDef.C2GSLogin, new C2GSLogin { OID = account.OID, Key = name });
+        }
+
+        public void Send(MsgDef id, object msg)
+        {
+            MemoryStream body = new MemoryStream();
+            Serializer.NonGeneric.Serialize(body, msg);
+            Stream_.Write(BitConverter.GetBytes(8 + (int)body.Length));
+            Stream_.Write(BitConverter.GetBytes((int)id));
+            Stream_.Write(body.ToArray());
+        }
+
+        public void Status(PvpBattleStatus status)
+        {
+            Send(MsgDef.C2GSPvpBattleStatus, new C2GSPvpBattleStatus { PvpStatus = status, BattleMode = PvpBattleMode.Mode_1v1_Primary });
+        }
+    }
+
+    // The bar's icon of an item type, clicked as the user taps it.
+    static string Tap(int itemType)
+    {
+        foreach (BattleItemIcon icon in GameObject.Find(Bar).GetComponentsInChildren<BattleItemIcon>())
+        {
+            if (icon.GetData() != null && icon.GetData().GetTypeID() == itemType)
+                return Play.Do("click " + Bar + icon.name);
+        }
+        return "no icon of item " + itemType;
+    }
+
+    static bool Shows(string path)
+    {
+        return Play.Show().Contains(path);
+    }
+
+    [Fact]
+    public void ItemsAreUsedInPvpOnTheTurnsTheyAreMadeForAndNeverAgainstTheComputer()
+    {
+        // Against the computer the bar refuses.
+        Play.ToHome("pveitems13");
+        Transform modes = GameObject.Find("HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)").transform;
+        modes.GetChild(3).gameObject.SendMessage("OnClick"); // "Battle the computer", after the ranked two
+        PlayerLoop.RunFor(1);
+        Play.Do("click HomeUI/DifficultySelectPanel/Center_Anchor/Background/Btn_Easy");
+        Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart()));
+        Assert.Equal("", Tap(3));
+        Assert.True(ShopTests.Tip("Items cannot be used against the computer."));
+
+        // A ranked battle with a rival holding a first-move item; the user holds a money gain.
+        Play.ToHome("items13");
+        lock (World.Lock)
+            World.BySid("sid-items13").Items[2] = 1;
+        Rival rival = new Rival("Rival13", 1);
+        rival.Status(PvpBattleStatus.WaitingForBattle);
+        Thread.Sleep(100);
+        Play.Do("click HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)/BattleListItem(Clone)");
+        Assert.True(Play.Until(() => GameObject.Find(Bar) != null));
+        rival.Status(PvpBattleStatus.ReadyToStart);
+        Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart()));
+        Assert.True(Play.Until(() => Shows(Background + "SelfContainer/IconContainer/HeadIcon/SE_ItemCoinBuff")));
+        Assert.True(Shows(Background + "RivalContainer/IconContainer/HeadIcon/SE_ItemOffensiveBuff"));
+
+        // The rival's turn: the time freeze is refused, a rival's frame is frozen.
+        Assert.Equal("", Tap(4));
+        Assert.True(ShopTests.Tip("This item can only be used in your own turn."));
+        Assert.Equal("", Tap(6));
+        Assert.True(Play.Until(() => Shows("RivalSelectContainer/Container/BoardFrame(Clone)/SE_ItemFrozen")));
+        Assert.True(Play.Until(() => Player.Instance.ItemDataMgr.GetItemCount(6) == 0));
+        Assert.Equal("no icon of item 6", Tap(6));
+        Assert.Equal(1, Player.Instance.ItemDataMgr.GetItemCount(4));
+
+        // The rival passes; the user's turn: the halving is refused, the time freeze stops the clock.
+        rival.Send(MsgDef.C2GSPvpAttack, new C2GSPvpAttack { RivalOID = Player.Instance.GetOID(), Faction = 2, SelfScoresData = new BattleScoresData() });
+        Assert.True(Play.Until(() => BattleActorManager.Instance.GetCurTurn() == BattleActorManager.Instance.GetSelfCamp()));
+        Assert.Equal("", Tap(3));
+        Assert.True(ShopTests.Tip("This item can only be used in your opponent's turn."));
+        Assert.Equal(2, Player.Instance.ItemDataMgr.GetItemCount(3));
+        Assert.Equal("", Tap(4));
+        Assert.True(Play.Until(() => Shows(Background + "Countdown/CountdownSlider/SE_ItemPause")));
+        Assert.True(Play.Until(() => Player.Instance.ItemDataMgr.GetItemCount(4) == 0));
+        PlayerLoop.RunFor(0.5f);
+        int left = GameLogic.Instance.GetTurnCountdownSecs();
+        Assert.InRange(left, 1, 30);
+        Thread.Sleep(1500);
+        PlayerLoop.RunFor(1);
+        Assert.Equal(left, GameLogic.Instance.GetTurnCountdownSecs());
+        rival.Status(PvpBattleStatus.Surrender);
+    }
+}
