@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using GameServer;
 using pb;
@@ -99,7 +100,7 @@ public class BattleItemTests
         Assert.Equal("", Tap(4));
         Assert.True(ShopTests.Tip("This item can only be used in your own turn."));
         Assert.Equal("", Tap(6));
-        Assert.True(Play.Until(() => Shows("RivalSelectContainer/Container/BoardFrame(Clone)/SE_ItemFrozen")));
+        Assert.True(Play.Until(() => Regex.IsMatch(Play.Show(), @"RivalSelectContainer/Container/BoardFrame\(Clone\)(#\d+)?/SE_ItemFrozen")));
         Assert.True(Play.Until(() => Player.Instance.ItemDataMgr.GetItemCount(6) == 0));
         Assert.Equal("no icon of item 6", Tap(6));
         Assert.Equal(1, Player.Instance.ItemDataMgr.GetItemCount(4));
