@@ -14,6 +14,7 @@ public class BattleItemTests
 {
     const string Background = "HomeUI/BattlePanel/Center_Anchor/Background/";
     const string Bar = Background + "ItemsContainer/ItemsDi/Container/Grid/";
+    const string Modes = "HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)/BattleListItem(Clone)";
 
     /// <summary>
     /// The other side of a PvP battle: a role of the stand-in server signed in to its game port
@@ -74,8 +75,7 @@ public class BattleItemTests
     {
         // Against the computer the bar refuses.
         Play.ToHome("pveitems13");
-        Transform modes = GameObject.Find("HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)").transform;
-        modes.GetChild(3).gameObject.SendMessage("OnClick"); // "Battle the computer", after the ranked two
+        Play.Do("click " + Modes + "#3"); // Battle the computer
         PlayerLoop.RunFor(1);
         Play.Do("click HomeUI/DifficultySelectPanel/Center_Anchor/Background/Btn_Easy");
         Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart()));
@@ -89,7 +89,7 @@ public class BattleItemTests
         Rival rival = new Rival("Rival13", 1);
         rival.Status(PvpBattleStatus.WaitingForBattle);
         Thread.Sleep(100);
-        Play.Do("click HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)/BattleListItem(Clone)");
+        Play.Do("click " + Modes); // Ranked battle (primary)
         Assert.True(Play.Until(() => GameObject.Find(Bar) != null));
         rival.Status(PvpBattleStatus.ReadyToStart);
         Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart()));
