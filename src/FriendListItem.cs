@@ -237,16 +237,16 @@ public class FriendListItem : sjScrollViewListItem {
 	}
 
 	/// <summary>
-	/// Flips the block and unblock labels after a block change; labels other than those two are
-	/// left as they are.
+	/// Flips the block and unblock labels after a block change, on the rows whose friend's shield
+	/// state no longer matches the label; labels other than those two are left as they are.
 	/// </summary>
 	public void ChangeManagerLeftBtnStatus()
 	{
-		if(BtnFightLabel_.text == EnvVariablesMgr.Instance.GetGameString(1059))
+		if(BtnFightLabel_.text == EnvVariablesMgr.Instance.GetGameString(1059) && Data1_.Data_.HasShiled)
 		{
 			BtnFightLabel_.text = EnvVariablesMgr.Instance.GetGameString(1060);
 		}
-		else if(BtnFightLabel_.text == EnvVariablesMgr.Instance.GetGameString(1060))
+		else if(BtnFightLabel_.text == EnvVariablesMgr.Instance.GetGameString(1060) && !Data1_.Data_.HasShiled)
 		{
 			BtnFightLabel_.text = EnvVariablesMgr.Instance.GetGameString(1059);
 		}
