@@ -324,6 +324,7 @@ namespace GameServer
                 {
                     a.Challenged = friend.OID;
                     friend.Send(MsgDef.GS2CBattleWithFriendRequest, new GS2CBattleWithFriendRequest { RequestOID = a.OID });
+                    return; // the challenger is answered when the friend answers (Pvp.AnswerChallenge)
                 }
             }
             else if (msg.ManageType == ManageFriendType.CancelBattleWithFriend && a.Challenged == friend.OID)
