@@ -26,4 +26,21 @@ public class FriendListTests
         Assert.False(mgr.IsInSelfFriendList("Bob"));
         Assert.Equal(2, mgr.FriendList_.Count);
     }
+
+    [Fact]
+    public void RequestsAreUpsertedByOidNewestFirst()
+    {
+        FriendDataMgr mgr = new FriendDataMgr();
+        mgr.AddRequestFriend(new List<RequestSelfPlayerBaseInfo> { Request("a", 100), Request("b", 300), Request("c", 200) });
+        mgr.AddRequestFriend(new List<RequestSelfPlayerBaseInfo> { Request("a", 400) });
+        Assert.Equal(new[] { "a", "b", "c" }, mgr.RequestFriendList_.ConvertAll(r => r.OID));
+
+        mgr.RemoveRequestFriend(new List<string> { "b", "zz" });
+        Assert.Equal(new[] { "a", "c" }, mgr.RequestFriendList_.ConvertAll(r => r.OID));
+    }
+
+    static RequestSelfPlayerBaseInfo Request(string oid, long tick)
+    {
+        return new RequestSelfPlayerBaseInfo { OID = oid, Name = oid, RequestTick = tick };
+    }
 }
