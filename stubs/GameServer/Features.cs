@@ -318,11 +318,12 @@ namespace GameServer
             {
                 if (!friend.Online)
                     code = ManageFriendRetCode.FriendOffline;
-                else if (friend.Room != null || friend.Waiting != 0 || friend.Challenged != null || a.Room != null)
+                else if (friend.Room != null || friend.Waiting != 0 || (friend.Challenged != null && Clock.Now < friend.ChallengeEnd) || a.Room != null)
                     code = ManageFriendRetCode.FriendBusy;
                 else
                 {
                     a.Challenged = friend.OID;
+                    a.ChallengeEnd = Clock.Now + Config.Game.FriendRequestTimeout;
                     friend.Send(MsgDef.GS2CBattleWithFriendRequest, new GS2CBattleWithFriendRequest { RequestOID = a.OID });
                     return; // the challenger is answered when the friend answers (Pvp.AnswerChallenge)
                 }

@@ -37,8 +37,9 @@ namespace GameServer
         public Room Room;
         /// <summary>The battle mode this account waits to be paired for, 0 when not waiting.</summary>
         public PvpBattleMode Waiting;
-        /// <summary>The friend this account challenged, while the answer is pending.</summary>
+        /// <summary>The friend this account challenged, while the answer is pending, and when that lapses.</summary>
         public string Challenged;
+        public long ChallengeEnd;
 
         public bool Online { get { return Session != null && !Session.Closed; } }
 
