@@ -574,6 +574,7 @@ public class BattlePanel : UIPanelBehaviour {
 				BattleActorManager.Instance.SetGameStart(false);
 				
 				pb.GS2CSNotifyStartPvpBattle startPvpBattleData = (pb.GS2CSNotifyStartPvpBattle)args[1];
+				CurPvpBattleMode_ = startPvpBattleData.BattleMode;
 			
 				// In PVP, Red always moves first, and the player whose OID matches FirstAttackOID
 				// takes Red.

@@ -39,16 +39,16 @@ namespace GameServer
         /// <summary>
         /// WaitingForBattle pairs the role with another waiting for the same mode; NotInPvpRoom
         /// cancels the wait, or leaves the battle; ReadyToStart, Surrender and ExitRoom go to the
-        /// role's battle.
+        /// role's battle, when they name its mode.
         /// </summary>
         static void BattleStatus(Session s, C2GSPvpBattleStatus msg)
         {
             Account a = s.Account;
-            Room room = a.Room;
+            Room room = a.Room != null && a.Room.Mode == msg.BattleMode ? a.Room : null;
             switch (msg.PvpStatus)
             {
                 case PvpBattleStatus.WaitingForBattle:
-                    if (room != null)
+                    if (a.Room != null)
                         return;
                     a.Waiting = msg.BattleMode;
                     Account rival = World.Accounts.Find(o => o != a && o.Waiting == msg.BattleMode && o.Online && o.Room == null);
