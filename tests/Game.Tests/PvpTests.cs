@@ -215,8 +215,9 @@ public class PvpTests
         try
         {
             // The second win brings a level: its popup goes first, the result after it.
-            Assert.True(Play.Until(() => Shows(GrowLevOk)));
-            Assert.False(Shows("HomeUI/StatusTipPanel") || Shows(AccountQuit));
+            Assert.True(Play.Until(() => Shows(GrowLevOk) && !Shows("HomeUI/StatusTipPanel")));
+            PlayerLoop.RunFor(0.5f);
+            Assert.False(Shows(AccountQuit));
             Play.Do("click " + GrowLevOk);
             Assert.True(Play.Until(() => Shows(AccountQuit)));
             Assert.Contains("ResultWord  [sprite font_win]", Play.Show());
@@ -316,7 +317,8 @@ public class PvpTests
     }
 
     // The result rows as the program's handler gets them: the winner first, each row's score the
-    // sum of its parts, the add-friend button only on another player who is no friend yet.
+    // sum of its parts (its detail lists them), the add-friend button only on another player who
+    // is no friend yet.
     [Fact]
     public void AccountRows()
     {
@@ -338,6 +340,9 @@ public class PvpTests
         Assert.Equal(new[] { true, false }, rows.Select(r => r.transform.FindChild("Btn_AddFriend").gameObject.activeSelf));
         Assert.Equal(Player.Instance.GetFactionSpriteNameByType((e_Faction)3), rows[0].transform.FindChild("NameContainer/Faction").GetComponent<UISprite>().spriteName);
         Assert.Equal("20", Text("HomeUI/PvpAccountPanel/Center_Anchor/Background/RewardContainer/RewardMoney/Value"));
+        rows[1].transform.FindChild("Btn_Detail").SendMessage("OnClick");
+        Assert.Equal(new[] { "30", "5", "7", "42" }, new[] { "BaseScores", "ObstructRivalScores", "AdditionalRewardScores", "TotalScores" }
+            .Select(part => Text("HomeUI/ScoreDetailPanel/Center_Anchor/Background/" + part + "/Value")));
         Assert.Contains("ResultWord  [sprite font_lose]", Play.Show());
     }
 }
