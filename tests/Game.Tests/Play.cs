@@ -57,7 +57,8 @@ public static class Play
     /// an earlier test is quit first (its links closed, its listeners gone), and what the game
     /// sets up once per process is cleared, as a new process would have it: LoginSceneMgr's flag
     /// that GameLogic exists, the analytics' flag that the application quit, the folder
-    /// LocalStorage has picked and the player's items, friends, mails, tasks and sign-in days.
+    /// LocalStorage has picked, the player's items, friends, mails, tasks and sign-in days, and the
+    /// mark of a level-up popup still open (result panels wait for it).
     /// </summary>
     public static void StartGame(string account, bool sameData = false)
     {
@@ -80,6 +81,7 @@ public static class Play
         ((IDictionary)Static(typeof(dordetec.EventDispatcher), "Listeners_").GetValue(null)).Clear();
         ((IDictionary)Static(typeof(dordetec.TimerHeap), "Timers_").GetValue(null)).Clear();
         Player.Instance.ClearAllData();
+        PlayerMsgHandler.Instance.SetGrowLev(false);
         GameStart.RegisterScenes();
         PlayerLoop.Start(GameStart.FirstScene);
     }
