@@ -68,9 +68,6 @@ public static class Play
             : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Environment.SetEnvironmentVariable("UC_ACCOUNT", account);
-        // A later game in this process is a new run of the program: the previous one ends as on
-        // quitting (its links close), and what a run starts from is reset (LoginSceneMgr makes
-        // GameLogic once a run; the previous objects' listeners and timers; the player's data).
         Static(typeof(LoginSceneMgr), "IsHasClone_").SetValue(null, false);
         Static(typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager"), "AppQuit_").SetValue(null, false);
         typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
