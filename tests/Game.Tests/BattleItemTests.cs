@@ -16,44 +16,6 @@ public class BattleItemTests
     const string Bar = Background + "ItemsContainer/ItemsDi/Container/Grid/";
     const string Modes = "HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)/BattleListItem(Clone)";
 
-    /// <summary>
-    /// The other side of a PvP battle: a role of the stand-in server signed in to its game port
-    /// over a link of its own, sending what the game would send and reading what it is sent.
-    /// </summary>
-    class Rival
-    {
-        readonly NetworkStream Stream_;
-
-        public Rival(string name, int firstAttackItems)
-        {
-            Account account;
-            lock (World.Lock)
-            {
-                account = World.NewAccount("sid-" + name);
-                World.CreateRole(account, name, "icon_touxianga02", 2);
-                account.Key = name;
-                account.Items[1] = firstAttackItems;
-            }
-            Stream_ = new TcpClient("127.0.0.1", Settings.GetInt("GamePort")).GetStream();
-            new Thread(() => { try { Stream_.CopyTo(Stream.Null); } catch (Exception) { } }) { IsBackground = true }.Start();
-            Send(MsgDef.C2GSLogin, new C2GSLogin { OID = account.OID, Key = name });
-        }
-
-        public void Send(MsgDef id, object msg)
-        {
-            MemoryStream body = new MemoryStream();
-            Serializer.NonGeneric.Serialize(body, msg);
-            Stream_.Write(BitConverter.GetBytes(8 + (int)body.Length));
-            Stream_.Write(BitConverter.GetBytes((int)id));
-            Stream_.Write(body.ToArray());
-        }
-
-        public void Status(PvpBattleStatus status)
-        {
-            Send(MsgDef.C2GSPvpBattleStatus, new C2GSPvpBattleStatus { PvpStatus = status, BattleMode = PvpBattleMode.Mode_1v1_Primary });
-        }
-    }
-
     // The bar's icon of an item type, clicked as the user taps it.
     static string Tap(int itemType)
     {
@@ -86,12 +48,14 @@ public class BattleItemTests
         Play.ToHome("items13");
         lock (World.Lock)
             World.BySid("sid-items13").Items[2] = 1;
-        Rival rival = new Rival("Rival13", 1);
-        rival.Status(PvpBattleStatus.WaitingForBattle);
+        Rival rival = new Rival("Rival13");
+        lock (World.Lock)
+            rival.Account.Items[1] = 1;
+        rival.Status(PvpBattleStatus.WaitingForBattle, PvpBattleMode.Mode_1v1_Primary);
         Thread.Sleep(100);
         Play.Do("click " + Modes); // Ranked battle (primary)
         Assert.True(Play.Until(() => GameObject.Find(Bar) != null));
-        rival.Status(PvpBattleStatus.ReadyToStart);
+        rival.Status(PvpBattleStatus.ReadyToStart, PvpBattleMode.Mode_1v1_Primary);
         Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart()));
         Assert.True(Play.Until(() => Shows(Background + "SelfContainer/IconContainer/HeadIcon/SE_ItemCoinBuff")));
         Assert.True(Shows(Background + "RivalContainer/IconContainer/HeadIcon/SE_ItemOffensiveBuff"));
@@ -120,6 +84,6 @@ public class BattleItemTests
         Thread.Sleep(1500);
         PlayerLoop.RunFor(1);
         Assert.Equal(left, GameLogic.Instance.GetTurnCountdownSecs());
-        rival.Status(PvpBattleStatus.Surrender);
+        rival.Status(PvpBattleStatus.Surrender, PvpBattleMode.Mode_1v1_Primary);
     }
 }

@@ -14,10 +14,11 @@ public sealed class Rival : IDisposable
 {
     readonly TcpClient Game_;
     readonly List<KeyValuePair<MsgDef, byte[]>> Received_ = new List<KeyValuePair<MsgDef, byte[]>>();
-    public readonly string OID;
+    public readonly string OID, Name;
 
     public Rival(string account)
     {
+        Name = account;
         using (TcpClient gate = new TcpClient("127.0.0.1", GameServer.Settings.GetInt("GatePort")))
         {
             Write(gate, MsgDef.C2GASLogin, new C2GASLogin { UDID = account, Platform = PlatformType.UC, PlatformSID = "sid-" + account, Version = GameServer.Config.GameVersion });
@@ -45,6 +46,9 @@ public sealed class Rival : IDisposable
             {
             }
         }) { IsBackground = true }.Start();
+        // Signed in once the server has sent the initial data (the game's frames are not run).
+        for (int i = 0; i < 500 && Take<GS2CReqInitDataRet>(MsgDef.GS2CReqInitDataRet) == null; i++)
+            Thread.Sleep(10);
     }
 
     public GameServer.Account Account
@@ -79,6 +83,14 @@ public sealed class Rival : IDisposable
             }
         }
         return null;
+    }
+
+    /// <summary>Runs the game until this client has a message of that id, and takes it.</summary>
+    public T Next<T>(MsgDef id) where T : class
+    {
+        T msg = null;
+        Xunit.Assert.True(Play.Until(() => (msg = Take<T>(id)) != null, 10), Name + " got no " + id);
+        return msg;
     }
 
     /// <summary>The battle status for a camp, taken once it arrives.</summary>
