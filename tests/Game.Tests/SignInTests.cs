@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Threading;
 using pb;
 using UnityEngine;
@@ -80,7 +81,11 @@ public class SignInTests
         Assert.True(Play.Until(() => Application.loadedLevelName == "CreateRole"));
         UIInput name = GameObject.Find(CreateRole + "NameInput").GetComponent<UIInput>();
         Assert.True(Play.Until(() => name.value != string.Empty));
-        Assert.Contains("/RoleSelectItem(Clone)/Icon  [sprite ", Play.Show());
+        string card = CreateRole + "RoleListContainer/sjScrollView(Clone)/RoleSelectRow(Clone)#2/RoleSelectItem(Clone)";
+        string icon = Regex.Match(Play.Show(), Regex.Escape(card) + @"/Icon  \[sprite (\w+)\]").Groups[1].Value;
+        Assert.DoesNotContain(card + "/Select", Play.Show());
+        Play.Do("click " + card);
+        Assert.Contains(card + "/Select", Play.Show());
 
         // A seeded rival's name is taken: the tip shows and the scene stays.
         Play.Do("type " + CreateRole + "NameInput Lily");
@@ -94,6 +99,7 @@ public class SignInTests
         Assert.True(Play.Until(() => UIManager.Current is UIHomeManager));
         PlayerLoop.RunFor(1);
         Assert.Equal("Newcomer", Text(Home + "Name/Text"));
+        Assert.Equal(icon, GameObject.Find(Home + "IconContainer/HeadIcon").GetComponent<UISprite>().spriteName);
         Assert.Equal("1", Text(Home + "ExpSlider/Lev/Value"));
         Assert.Equal("0/100", Text(Home + "ExpSlider/Label"));
         Assert.Equal(GameServer.World.ByName("Newcomer").Money.ToString(), Text(Home + "Money/Value"));
