@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -55,8 +56,8 @@ public static class Play
     /// a fresh data folder of its own (or the one of the run before, as a restart). A run left by
     /// an earlier test is quit first (its links closed, its listeners gone), and what the game
     /// sets up once per process is cleared, as a new process would have it: LoginSceneMgr's flag
-    /// that GameLogic exists, the analytics' flag that the application quit and the folder
-    /// LocalStorage has picked.
+    /// that GameLogic exists, the analytics' flag that the application quit, the folder
+    /// LocalStorage has picked and the player's items, friends, mails, tasks and sign-in days.
     /// </summary>
     public static void StartGame(string account, bool sameData = false)
     {
@@ -65,12 +66,27 @@ public static class Play
         typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager").GetField("AppQuit_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
+        Player.Instance.ClearAllData();
         string dataDir = sameData ? Environment.GetEnvironmentVariable("GAME_DATA_DIR")
             : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Environment.SetEnvironmentVariable("UC_ACCOUNT", account);
+        // A later game in this process is a new run of the program: the previous one ends as on
+        // quitting (its links close), and what a run starts from is reset (LoginSceneMgr makes
+        // GameLogic once a run; the previous objects' listeners and timers; the player's data).
+        if (GameLogic.Instance != null)
+            GameLogic.Instance.SendMessage("OnApplicationQuit");
+        Static(typeof(LoginSceneMgr), "IsHasClone_").SetValue(null, false);
+        ((IDictionary)Static(typeof(dordetec.EventDispatcher), "Listeners_").GetValue(null)).Clear();
+        ((IDictionary)Static(typeof(dordetec.TimerHeap), "Timers_").GetValue(null)).Clear();
+        Player.Instance.ClearAllData();
         GameStart.RegisterScenes();
         PlayerLoop.Start(GameStart.FirstScene);
+    }
+
+    static FieldInfo Static(Type type, string name)
+    {
+        return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
     }
 
     /// <summary>
