@@ -53,33 +53,26 @@ public static class Play
 
     /// <summary>
     /// Starts the game from its first scene, signed in to the UC stand-in as the given account, with
-    /// a fresh data folder of its own (or the one of the run before, as a restart). A run left by
-    /// an earlier test is quit first (its links closed, its listeners gone), and what the game
-    /// sets up once per process is cleared, as a new process would have it: LoginSceneMgr's flag
-    /// that GameLogic exists, the analytics' flag that the application quit, the folder
-    /// LocalStorage has picked and the player's items, friends, mails, tasks and sign-in days.
+    /// a fresh data folder of its own (or the one of the run before, as a restart).
     /// </summary>
     public static void StartGame(string account, bool sameData = false)
     {
         StartServer();
+        // A later game in this process is a new run of the program: the previous one quits (its
+        // links close, its log thread ends), and what a run starts from is reset as a new process
+        // would have it: LoginSceneMgr's flag that GameLogic exists, the analytics' quit mark, the
+        // folder LocalStorage has picked, the listeners and timers left over, the player's data.
         Application.Quit();
-        typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager").GetField("AppQuit_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        Static(typeof(LoginSceneMgr), "IsHasClone_").SetValue(null, false);
+        Static(typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager"), "AppQuit_").SetValue(null, false);
         typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
+        ((IDictionary)Static(typeof(dordetec.EventDispatcher), "Listeners_").GetValue(null)).Clear();
+        ((IDictionary)Static(typeof(dordetec.TimerHeap), "Timers_").GetValue(null)).Clear();
         Player.Instance.ClearAllData();
         string dataDir = sameData ? Environment.GetEnvironmentVariable("GAME_DATA_DIR")
             : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Environment.SetEnvironmentVariable("UC_ACCOUNT", account);
-        // A later game in this process is a new run of the program: the previous one ends as on
-        // quitting (its links close), and what a run starts from is reset (LoginSceneMgr makes
-        // GameLogic once a run; the previous objects' listeners and timers; the player's data).
-        if (GameLogic.Instance != null)
-            GameLogic.Instance.SendMessage("OnApplicationQuit");
-        Static(typeof(LoginSceneMgr), "IsHasClone_").SetValue(null, false);
-        ((IDictionary)Static(typeof(dordetec.EventDispatcher), "Listeners_").GetValue(null)).Clear();
-        ((IDictionary)Static(typeof(dordetec.TimerHeap), "Timers_").GetValue(null)).Clear();
-        Player.Instance.ClearAllData();
         GameStart.RegisterScenes();
         PlayerLoop.Start(GameStart.FirstScene);
     }

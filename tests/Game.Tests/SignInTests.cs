@@ -216,8 +216,9 @@ public class SignInTests
             Assert.True(Play.Until(() => Directory.Exists(uploads) && Directory.GetFiles(uploads).Length > before, 10));
 
             Play.Do("click " + Home + "Btn_Test");
-            Assert.True(Play.Until(() => Player.Instance.GetLev() == 2));
-            PlayerLoop.RunFor(1);
+            string levelUp = "HomeUI/GrowLevTipPanel/Center_Anchor/Background/Btn_OK";
+            Assert.True(Play.Until(() => GameObject.Find(levelUp) != null));
+            Play.Do("click " + levelUp);
             Play.Do("quit");
         });
         string upload = File.ReadAllText(Directory.GetFiles(uploads).OrderBy(File.GetLastWriteTimeUtc).Last());
