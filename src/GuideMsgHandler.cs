@@ -5,9 +5,8 @@ using dordetec;
 
 /// <summary>
 /// Tutorial messages. The server names the next guide, which the home screen opens once the
-/// player's level reaches that guide's GuideOpenLev (UIHomeManager.CheckGuide), or which GuideMask
-/// plays at once when the player leaves a guide battle's result; GuideMask reports a finished guide
-/// and asks for the reward of a guide battle.
+/// player's level reaches that guide's GuideOpenLev (UIHomeManager.CheckGuide); GuideMask reports
+/// a finished guide and asks for the reward of a guide battle.
 /// </summary>
 public class GuideMsgHandler
 {
@@ -24,10 +23,9 @@ public class GuideMsgHandler
         // The new guide's steps are read from its first one, not past the last battle's reward.
         guideMgr.HasGetGuideBattleReward_ = false;
         guideMgr.SetCurGuideID(msg.NextGuideID);
-        // An ID with no config (all guides done) closes the guide.
+        // An ID with no config (all guides done) leaves the guide closed.
         if (guideMgr.CurGuideData_ == null || guideMgr.CurGuideData_.Count == 0)
         {
-            UIManager.OnCloseWindow<GuideMask>();
             return;
         }
         // A guide without an opening level starts as soon as the home screen can show it.
@@ -44,8 +42,7 @@ public class GuideMsgHandler
 
     /// <summary>
     /// The reward is shown by GuideMask; while the level-up popup is open it is kept until the
-    /// popup closes (GrowLevTipPanel). Leaving the result panel then goes on to the next guide
-    /// (PveAccountPanel, "GuideMask.GuideCloseUI").
+    /// popup closes (GrowLevTipPanel).
     /// </summary>
     public void OnGS2CGuideRewardRet(int pid, byte[] msgBuf, int msgSize)
     {
@@ -56,7 +53,6 @@ public class GuideMsgHandler
         GuideDataManager guideMgr = Player.Instance.GuideDataMgr;
         guideMgr.GuideBattlerRewardMoney_ = msg.RewardMoney;
         guideMgr.GuideBattlerRewardExp_ = msg.RewardExp;
-        guideMgr.IsWaitingEnsureGuideBattleOver_ = true;
         if (PlayerMsgHandler.Instance.IsGrowLev())
         {
             guideMgr.IsNeedShowGrowLevUI_ = true;

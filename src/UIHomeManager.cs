@@ -478,7 +478,7 @@ public class UIHomeManager : UIManager
                 Player.Instance.GuideDataMgr.SetCurLimiteLevel(0);
                 if (RuntimeSetting.IsNeedGuideNew)
                 {
-                    UIManager.OnShowWindow<GuideMask>(UIWindowShowMode.DoNothing_SecondWindow);
+                    UIManager.OnShowWindow<GuideMask>(UIWindowShowMode.Guide);
                 }
             }
         }
@@ -500,7 +500,7 @@ public class UIHomeManager : UIManager
             Player.Instance.GuideDataMgr.StartingGuiding_ = false;
             if (RuntimeSetting.IsNeedGuideNew)
             {
-                UIManager.OnShowWindow<GuideMask>(UIWindowShowMode.DoNothing_SecondWindow);
+                UIManager.OnShowWindow<GuideMask>(UIWindowShowMode.Guide);
             }
         }
     }
