@@ -56,7 +56,8 @@ public static class Play
     /// an earlier test is quit first (its links closed, its listeners gone), and what the game
     /// sets up once per process is cleared, as a new process would have it: LoginSceneMgr's flag
     /// that GameLogic exists, the analytics' flag that the application quit, the folder
-    /// LocalStorage has picked and the player's items, friends, mails, tasks and sign-in days.
+    /// LocalStorage has picked and the player's items, friends, mails, tasks, sign-in days and
+    /// guide (whose steps the config tables add at every start).
     /// </summary>
     public static void StartGame(string account, bool sameData = false)
     {
@@ -66,6 +67,7 @@ public static class Play
         typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager").GetField("AppQuit_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
         Player.Instance.ClearAllData();
+        Player.Instance.GuideDataMgr = new GuideDataManager();
         string dataDir = sameData ? Environment.GetEnvironmentVariable("GAME_DATA_DIR")
             : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
