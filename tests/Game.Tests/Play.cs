@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -56,24 +57,33 @@ public static class Play
     /// an earlier test is quit first (its links closed, its listeners gone), and what the game
     /// sets up once per process is cleared, as a new process would have it: LoginSceneMgr's flag
     /// that GameLogic exists, the analytics' flag that the application quit, the folder
-    /// LocalStorage has picked and the player's items, friends, mails, tasks, sign-in days and
-    /// guide (whose steps the config tables add at every start).
+    /// LocalStorage has picked, the player's items, friends, mails, tasks, sign-in days and guide
+    /// (whose steps the config tables add at every start), and the mark of a level-up popup still
+    /// open (result panels wait for it).
     /// </summary>
     public static void StartGame(string account, bool sameData = false)
     {
         StartServer();
         Application.Quit();
-        typeof(LoginSceneMgr).GetField("IsHasClone_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager").GetField("AppQuit_", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
-        Player.Instance.ClearAllData();
-        Player.Instance.GuideDataMgr = new GuideDataManager();
         string dataDir = sameData ? Environment.GetEnvironmentVariable("GAME_DATA_DIR")
             : Path.Combine(Path.GetTempPath(), "GameTests", account + "-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
         Environment.SetEnvironmentVariable("UC_ACCOUNT", account);
+        Static(typeof(LoginSceneMgr), "IsHasClone_").SetValue(null, false);
+        Static(typeof(GameLogic).Assembly.GetType("AnalyticsLoggerManager"), "AppQuit_").SetValue(null, false);
+        typeof(LocalStorage).GetField("IsInit_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LocalStorage.Instance, false);
+        ((IDictionary)Static(typeof(dordetec.EventDispatcher), "Listeners_").GetValue(null)).Clear();
+        ((IDictionary)Static(typeof(dordetec.TimerHeap), "Timers_").GetValue(null)).Clear();
+        Player.Instance.ClearAllData();
+        Player.Instance.GuideDataMgr = new GuideDataManager();
+        PlayerMsgHandler.Instance.SetGrowLev(false);
         GameStart.RegisterScenes();
         PlayerLoop.Start(GameStart.FirstScene);
+    }
+
+    static FieldInfo Static(Type type, string name)
+    {
+        return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
     }
 
     /// <summary>
