@@ -28,9 +28,8 @@ public class GuideTests
         Click(panel == "GuideMask" ? Mask + "Collider" : "HomeUI/" + panel + "/Center_Anchor/Background");
     }
 
-    // Drags the shown piece so that its first cell lies over the given cell, lets go, then taps it
-    // to put it down, all between two frames (a quick gesture: the placeholder board is too small
-    // for the frames' own clamping to leave the piece there).
+    // Drags the shown piece so that its first cell lies over the given cell, lets go and (tap)
+    // taps it to put it down: one quick gesture, typed between two frames.
     static void DragPiece(int row, int column, bool tap)
     {
         BoardControl control = Object.FindObjectOfType<BoardControl>();
