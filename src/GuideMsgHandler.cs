@@ -20,6 +20,8 @@ public class GuideMsgHandler
         GS2CNextGuideID msg = Serializer.Deserialize<GS2CNextGuideID>(stream);
 
         GuideDataManager guideMgr = Player.Instance.GuideDataMgr;
+        // The new guide's steps are read from its first one, not past the last battle's reward.
+        guideMgr.HasGetGuideBattleReward_ = false;
         guideMgr.SetCurGuideID(msg.NextGuideID);
         // An ID with no config (all guides done) leaves the guide closed.
         if (guideMgr.CurGuideData_ == null || guideMgr.CurGuideData_.Count == 0)
