@@ -113,21 +113,18 @@ namespace GameServer
             a.Send(MsgDef.GS2CReqInitDataRet, new GS2CReqInitDataRet { Over = true });
         }
 
-        /// <summary>A name made of a first and a last name of the NPC name table that no role has.</summary>
+        /// <summary>
+        /// A name made of a first and a last name of the NPC name table that no role has; once
+        /// every such name is taken, a numbered one no role has.
+        /// </summary>
         static void RequestName(Session session, C2GSRequestName msg)
         {
             List<NpcPlayerType> rows = Config.Tables.NpcPlayerTypeManager;
-            string name = null;
-            for (int tries = 0; tries < 20 && (name == null || World.ByName(name) != null); ++tries)
-            {
-                if (rows.Count == 0)
-                {
-                    name = "Player" + World.Random.Next(1000, 10000);
-                    continue;
-                }
-                NpcPlayerType first = rows[World.Random.Next(rows.Count)], last = rows[World.Random.Next(rows.Count)];
-                name = first.FirstName + (first.IsEnglish == 1 ? " " : string.Empty) + last.LastName;
-            }
+            List<string> free = rows.SelectMany(first => rows.Select(last => first.FirstName + (first.IsEnglish == 1 ? " " : string.Empty) + last.LastName))
+                .Distinct().Where(n => World.ByName(n) == null).ToList();
+            string name = free.Count > 0 ? free[World.Random.Next(free.Count)] : null;
+            while (name == null || World.ByName(name) != null)
+                name = "Player" + World.Random.Next(1000, 10000);
             session.Send(MsgDef.GS2CRequestNameRet, new GS2CRequestNameRet { Name = name });
         }
 
