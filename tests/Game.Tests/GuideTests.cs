@@ -75,7 +75,7 @@ public class GuideTests
         Click("HomeUI/ShopPanel/Center_Anchor/Btn_Close");
 
         // Guide 3, the item battle: after the first move the computer's scripted moon pauses the
-        // battle for Lucy's lines and the beetle; leaving the battle ends the guide.
+        // battle for Lucy's lines and the beetle; the battle played out brings its reward and ends the guide.
         Line("GuideMask", "Try a battle with items.");
         Assert.True(Play.Until(() => BattleActorManager.Instance.GetGameStart()));
         Click(Battle + "SelfSelectContainer/Container/BoardFrame(Clone)");
@@ -87,7 +87,11 @@ public class GuideTests
         Line("GuideMask", "Tap the beetle to stop your clock.");
         Assert.True(Play.Until(() => Guide.IsWaitingBattleOver_ && Player.Instance.ItemDataMgr.GetItemCount(4) == 0));
         Assert.False(Guide.IsPuasingBattle_);
-        Click(Battle + "Btn_Quit");
+        PveBoard.PlayToTheEnd();
+        Assert.True(Play.Until(() => GameObject.Find(Result + "BtnsGrid/Btn_Quit") != null));
+        Assert.Equal("50", GameObject.Find(Result + "RewardContainer/RewardExp/Value").GetComponent<UILabel>().text);
+        Assert.Equal("150", GameObject.Find(Result + "RewardContainer/RewardMoney/Value").GetComponent<UILabel>().text);
+        Click(Result + "BtnsGrid/Btn_Quit");
         Assert.True(Play.Until(() => Guide.CurGuidingID_ == 0));
 
         // The next login brings no guide back.
