@@ -261,6 +261,7 @@ namespace UnityEngine
     public static class Screen
     {
         public static int sleepTimeout { get; set; }
+        public static int height { get { return (int)Camera.ScreenHeight; } }
     }
 
     public static class Debug

@@ -348,6 +348,7 @@ namespace UnityEngine
 
         public Vector3 localPosition { get { return localPosition_; } set { localPosition_ = value; } }
         public Vector3 localScale { get { return localScale_; } set { localScale_ = value; } }
+        public Transform root { get { return parent_ == null ? this : parent_.root; } }
 
         public Vector3 position
         {

@@ -29,11 +29,16 @@ namespace UnityEngine
         static bool quitDone_;
         static bool terminal_;
         static float waitUntil_;
+        static readonly HashSet<GameObject> held_ = new HashSet<GameObject>();  // pressed by a typed press, not yet released
+        static readonly List<GameObject> letGo_ = new List<GameObject>();  // a typed drag's touch, released after the next frame
 
         public static readonly List<Func<Component, string>> Describers = new List<Func<Component, string>>();
 
         // Set by the NGUI stand-in: puts the text into the input on that object and submits it.
         public static Func<GameObject, string, bool> TypeHandler;
+
+        // Set by the NGUI stand-in: where a touch on the object lands, by one of its components.
+        public static Func<Component, Vector3?> TouchPoint;
 
         public static bool Quitting { get; private set; }
 
@@ -66,6 +71,8 @@ namespace UnityEngine
             Quitting = false;
             quitDone_ = false;
             terminal_ = false;
+            held_.Clear();
+            letGo_.Clear();
             Time.Reset();
             Input.mousePosition = Vector3.zero;
             Resources.cache_.Clear();
@@ -127,6 +134,8 @@ namespace UnityEngine
                 foreach (MonoBehaviour script in scripts_.ToArray())
                     if (script.started_ && Runs(script)) script.SendEngineMessage("LateUpdate");
                 RunCoroutines(true);
+                foreach (GameObject go in letGo_.ToArray()) Messages.Send(go, "OnPress", false, true, false);
+                letGo_.Clear();
                 RunDestroys();
                 if (pendingScene_ != null) LoadScene(pendingScene_);
                 if (Quitting) DoQuit();
@@ -285,10 +294,13 @@ namespace UnityEngine
         // --- the terminal ---
 
         const string Help =
-            "click PATH        send OnClick to the object at PATH (e.g. click UI Root/LoginPanel/Btn_Start)\n" +
-            "press PATH        send OnPress(true)\n" +
+            "click PATH        tap the object at PATH: OnPress(true), OnPress(false), OnClick\n" +
+            "                  (e.g. click UI Root/LoginPanel/Center_Anchor/Background/UCLoginContainer/LoginBtn)\n" +
+            "press PATH        send OnPress(true) (a long press: release it later)\n" +
             "release PATH      send OnPress(false)\n" +
-            "drag PATH DX DY   send OnDrag(delta) and move the pointer by DX, DY pixels\n" +
+            "drag PATH DX DY   send OnDrag(delta) and move the pointer by DX, DY pixels (one pixel is one UI unit);\n" +
+            "                  unless PATH is held by a press, it is pressed before and released after\n" +
+            "drag PATH ONTO    the same, moving the pointer from the object at PATH to the object at path ONTO\n" +
             "type PATH TEXT    put TEXT into the input at PATH and submit it\n" +
             "wait SECONDS      let the game run\n" +
             "show              list the active objects with what they show\n" +
@@ -326,23 +338,58 @@ namespace UnityEngine
                     target = Resolve(rest);
                     if (target == null) return "no active object at " + rest;
                     if (!Touchable(target)) return rest + " does not take touches (its collider is disabled)";
-                    Transform root = target.transform_;
-                    while (root.parent_ != null) root = root.parent_;
-                    Camera camera = CameraUnder(root);  // the camera of the touched object's UI
-                    Input.mousePosition = Camera.WorldToScreen(target.transform_.position - (camera != null ? camera.Origin : Vector3.zero));
-                    string message = verb == "click" ? "OnClick" : "OnPress";
-                    bool received = verb == "click" ? Messages.Send(target, message, null, false, false) : Messages.Send(target, message, verb == "press", true, false);
-                    return received ? "" : "nothing at " + rest + " answers " + message;
+                    Input.mousePosition = ScreenPoint(target);
+                    bool received;
+                    if (verb == "click")
+                    {
+                        // A tap: NGUI sends the press, the release and the click together.
+                        received = Messages.Send(target, "OnPress", true, true, false);
+                        received |= Messages.Send(target, "OnPress", false, true, false);
+                        received |= Messages.Send(target, "OnClick", null, false, false);
+                    }
+                    else
+                    {
+                        received = Messages.Send(target, "OnPress", verb == "press", true, false);
+                        if (verb == "press") held_.Add(target);
+                        else held_.Remove(target);
+                    }
+                    return received ? "" : "nothing at " + rest + " answers " + (verb == "click" ? "OnClick" : "OnPress");
                 case "drag":
                     float dx, dy;
-                    if (words.Length < 3 || !float.TryParse(words[words.Length - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dx)
-                        || !float.TryParse(words[words.Length - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dy))
-                        return "usage: drag PATH DX DY";
-                    string dragPath = string.Join(" ", words, 0, words.Length - 2);
+                    string dragPath = null;
+                    Vector3 delta = Vector3.zero;
+                    if (words.Length >= 3 && float.TryParse(words[words.Length - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dx)
+                        && float.TryParse(words[words.Length - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dy))
+                    {
+                        dragPath = string.Join(" ", words, 0, words.Length - 2);
+                        delta = new Vector3(dx, dy, 0);
+                    }
+                    else
+                    {
+                        // drag PATH ONTO-PATH: the pointer goes from the one object to the other.
+                        for (int n = 1; n < words.Length && dragPath == null; n++)
+                        {
+                            GameObject from = Resolve(string.Join(" ", words, 0, n)), onto = Resolve(string.Join(" ", words, n, words.Length - n));
+                            if (from == null || onto == null) continue;
+                            dragPath = string.Join(" ", words, 0, n);
+                            Input.mousePosition = ScreenPoint(from);
+                            delta = ScreenPoint(onto) - Input.mousePosition;
+                        }
+                        if (dragPath == null) return "usage: drag PATH DX DY, or drag PATH ONTO-PATH (both active objects)";
+                    }
                     target = Resolve(dragPath);
                     if (target == null) return "no active object at " + dragPath;
-                    Input.mousePosition = Input.mousePosition + new Vector3(dx, dy, 0);
-                    return Messages.Send(target, "OnDrag", new Vector2(dx, dy), true, false) ? "" : "nothing at " + dragPath + " answers OnDrag";
+                    // An object not held by a typed press is touched, dragged and let go after a frame, as one gesture.
+                    bool gesture = !held_.Contains(target);
+                    if (gesture)
+                    {
+                        Input.mousePosition = ScreenPoint(target);
+                        Messages.Send(target, "OnPress", true, true, false);
+                    }
+                    Input.mousePosition = Input.mousePosition + delta;
+                    received = Messages.Send(target, "OnDrag", new Vector2(delta.x, delta.y), true, false);
+                    if (gesture) letGo_.Add(target);
+                    return received || !gesture ? "" : "nothing at " + dragPath + " answers OnDrag";  // a held touch's pointer moves anyway
                 case "type":
                     for (int n = words.Length; n > 0; n--)
                     {
@@ -357,6 +404,19 @@ namespace UnityEngine
                 default:
                     return "unknown command '" + verb + "'; type 'help'";
             }
+        }
+
+        // Where the camera of the object's UI sees a touch on the object on the screen.
+        static Vector3 ScreenPoint(GameObject go)
+        {
+            Vector3 at = go.transform_.position;
+            foreach (Component c in go.components_)
+            {
+                Vector3? point = TouchPoint != null ? TouchPoint(c) : null;
+                if (point.HasValue) { at = point.Value; break; }
+            }
+            Camera camera = CameraUnder(go.transform_.root);
+            return Camera.WorldToScreen(at - (camera != null ? camera.Origin : Vector3.zero));
         }
 
         static Camera CameraUnder(Transform t)

@@ -28,22 +28,12 @@ public class GuideTests
         Click(panel == "GuideMask" ? Mask + "Collider" : "HomeUI/" + panel + "/Center_Anchor/Background");
     }
 
-    // Drags the shown piece so that its first cell lies over the given cell, lets go and (tap)
-    // taps it to put it down: one quick gesture, typed between two frames.
+    // Drags the shown one-cell piece onto the given cell and (tap) taps it to put it down.
     static void DragPiece(int row, int column, bool tap)
     {
-        BoardControl control = Object.FindObjectOfType<BoardControl>();
-        Vector3 delta = BlockGirdManager.Instance.GetBlock(row, column).transform.position - control.GetBoard().GetBlockByLocalCoordinate(0, 0).transform.position;
-        Camera camera = UICamera.currentCamera;
-        float pixel = (camera.ScreenToWorldPoint(new Vector3(1000, 0, 0)).x - camera.ScreenToWorldPoint(Vector3.zero).x) / 1000;
-        Play.Do("press " + Control);
-        Play.Do("drag " + Control + " " + delta.x / pixel + " " + delta.y / pixel);
-        Play.Do("release " + Control);
+        Assert.Equal(string.Empty, Play.Do("drag " + Control + " " + Battle + "GirdContainer/ChessBoard/Block(Clone)#" + (row * 14 + column + 1)));
         if (tap)
-        {
-            Play.Do("press " + Control);
-            Play.Do("release " + Control);
-        }
+            Assert.Equal(string.Empty, Play.Do("click " + Control));
     }
 
     [Fact]

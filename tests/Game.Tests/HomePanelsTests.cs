@@ -76,7 +76,9 @@ public class HomePanelsTests
         Click(Info + "DetailInfo/ChangeID/GiftButton");
 
         Click(Gift + "ButtonOk");
-        Assert.True(Play.Until(() => TipShown("Please enter a gift code."), 5));
+        // A tip stays long enough for a `show` typed after the click to list it.
+        Play.Do("wait 1");
+        Assert.True(TipShown("Please enter a gift code."));
 
         string[] tips = { "Gift code redeemed.", "This gift code has already been used.", "This gift code does not exist." };
         string[] codes = { "GIFT2024", "GIFT2024", "NOSUCHCODE" };

@@ -16,8 +16,6 @@ static class PveBoard
     public const string Battle = "HomeUI/BattlePanel/Center_Anchor/Background/";
     public const string Control = Battle + "GirdContainer/ChessBoard/BoardControl(Clone)";
     public const string Result = "HomeUI/PveAccountPanel/Center_Anchor/";
-    // The stand-in camera shows 2 world units over the 720 pixels of the screen's height.
-    const float PixelsPerUnit = 360;
     static BlockGirdManager Grid { get { return BlockGirdManager.Instance; } }
 
     public static bool Over { get { return GameObject.Find(Result + "Background/BtnsGrid") != null; } }
@@ -47,7 +45,7 @@ static class PveBoard
 
     static string Drag(string path, float dx, float dy)
     {
-        return Play.Do(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", path, dx * PixelsPerUnit, dy * PixelsPerUnit));
+        return Play.Do(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", path, dx, dy));
     }
 
     /// <summary>
@@ -69,18 +67,16 @@ static class PveBoard
 
             frames.First(f => f.GetShapeType() == move.GetShapeType()).gameObject.SendMessage("OnClick");
             for (int turn = 0; turn < way / 4; turn++) QuarterTurnClockwise();
-            if ((way & 1) != 0) Assert.Equal("", Play.Do("press " + Control + "/Btn_Left") + Play.Do("release " + Control + "/Btn_Left"));
-            if ((way & 2) != 0) Assert.Equal("", Play.Do("press " + Control + "/Btn_Top") + Play.Do("release " + Control + "/Btn_Top"));
+            if ((way & 1) != 0) Assert.Equal("", Play.Do("click " + Control + "/Btn_Left"));
+            if ((way & 2) != 0) Assert.Equal("", Play.Do("click " + Control + "/Btn_Top"));
             PlayerLoop.Frame();
             Transform chessBoard = GameObject.Find(Battle + "GirdContainer/ChessBoard").transform;
             Block pieceAnchor = GameObject.Find(Control).GetComponent<BoardControl>().GetBoard().GetBlockByLocalCoordinate(0, 0);
             Vector3 to = new Vector3(anchor.Item2 * 42, anchor.Item1 * 42, 0) - chessBoard.InverseTransformPoint(pieceAnchor.transform.position);
-            Assert.Equal("", Play.Do("press " + Control) + Drag(Control, to.x, to.y));
-            PlayerLoop.Frame();
-            Assert.Equal("", Play.Do("release " + Control));
+            Assert.Equal("", Drag(Control, to.x, to.y));
             PlayerLoop.Frame();
             // A short drag ends as a tap and already put the piece down.
-            if (ControlShown) Assert.Equal("", Play.Do("press " + Control) + Play.Do("release " + Control));
+            if (ControlShown) Assert.Equal("", Play.Do("click " + Control));
             Assert.All(cells, c => Assert.Equal(e_Camp.Red, Grid.GetBlock(c.Item1, c.Item2).GetCamp()));
             return move;
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using pb;
 using UnityEngine;
@@ -30,17 +31,20 @@ public class PvpTests
 
     /// <summary>
     /// The player's move as a user makes it: the piece picked from the own frames, its control
-    /// put with the piece's corner cell over the board cell (the finger's drag), then tapped.
+    /// dragged so that the piece's corner cell lies over the board cell, then tapped.
     /// </summary>
     static void Place(e_ShapeType shape, int row, int column)
     {
         BoardFrame frame = BattleActorManager.Instance.GetBoardFrameList(BattleActorManager.Instance.GetSelfCamp()).First(f => f.GetShapeType() == shape);
         frame.SendMessage("OnClick");
         BoardControl control = Control();
-        Block corner = control.GetBoard().GetBlockByLocalCoordinate(0, 0);
-        control.transform.position += BlockGirdManager.Instance.GetBlock(row, column).transform.position - corner.transform.position;
-        control.SendMessage("OnPress", true);
-        control.SendMessage("OnPress", false);
+        Transform board = control.transform.parent;
+        Vector3 to = board.InverseTransformPoint(BlockGirdManager.Instance.GetBlock(row, column).transform.position)
+            - board.InverseTransformPoint(control.GetBoard().GetBlockByLocalCoordinate(0, 0).transform.position);
+        Assert.Equal("", Play.Do(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", PveBoard.Control, to.x, to.y)));
+        PlayerLoop.Frame();
+        // A short drag ends as a tap and already put the piece down.
+        if (control.gameObject.activeSelf) Assert.Equal("", Play.Do("click " + PveBoard.Control));
     }
 
     /// <summary>

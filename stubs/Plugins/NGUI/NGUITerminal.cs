@@ -1,6 +1,7 @@
 // Stand-in glue between NGUI and the engine stand-in's terminal: what each widget shows for `show`
-// (a label's text, an input's value, a sprite's name, a toggle's state, a bar's value) and how `type` reaches an
-// input (its value is set, then submitted). Registered when the Plugins assembly loads.
+// (a label's text, an input's value, a sprite's name, a toggle's state, a bar's value), how `type` reaches an
+// input (its value is set, then submitted) and where a touch on a widget lands. Registered when the
+// Plugins assembly loads.
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
@@ -13,6 +14,15 @@ static class NGUITerminal
 	{
 		PlayerLoop.Describers.Add(Describe);
 		PlayerLoop.TypeHandler = Type;
+		PlayerLoop.TouchPoint = Centre;
+	}
+
+	// A touch on a widget lands in its middle, where NGUI's collider of the widget is.
+	static Vector3? Centre(Component component)
+	{
+		if (!(component is UIWidget widget)) return null;
+		Vector2 offset = NGUIMath.GetPivotOffset(widget.pivot);
+		return widget.transform.TransformPoint(new Vector3((0.5f - offset.x) * widget.width, (0.5f - offset.y) * widget.height, 0f));
 	}
 
 	static string Describe(Component component)

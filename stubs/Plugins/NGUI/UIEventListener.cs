@@ -126,10 +126,14 @@ public class UIDragDropItem : MonoBehaviour
 	}
 }
 
-// The camera that sees the UI: the first UICamera to wake is the one touches go through.
+// The camera that sees the UI: the first UICamera to wake is the one touches go through. The root
+// of its UI is scaled as NGUI's UIRoot (art of the scenes and prefabs) scales it, so that one UI
+// unit is one screen pixel.
 public class UICamera : MonoBehaviour
 {
 	public static Camera currentCamera;
 
 	void Awake() { if (currentCamera == null) currentCamera = GetComponent<Camera>(); }
+
+	void Start() { transform.root.localScale = Vector3.one * (2f / Screen.height); }
 }

@@ -1,7 +1,8 @@
 // Stand-in for NGUI's tweens (UITweener, TweenPosition, TweenScale, UIPlayTween) and EventDelegate,
 // written from the game's calls. An enabled tween runs from its start to its end over `duration`
 // seconds of game time (after `delay`) and then switches itself off; UIPlayTween starts the tweens
-// of its group on its object and, once they have all ended, calls its onFinished delegates.
+// of its group on its object and, once they have all ended, calls its onFinished delegates (a play
+// with none ends after two seconds).
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -72,8 +73,10 @@ public class UIPlayTween : MonoBehaviour
 	public int tweenGroup;
 
 	List<UITweener> mPlaying;
+	float mEnd;
 
-	// A play with no tween of its group on the object ends on the next frame.
+	// A play with no tween of its group on the object (the tweens are the missing art's) lasts two
+	// seconds, as long as such an animation shows, say, a tip's text.
 	public void Play(bool forward)
 	{
 		mPlaying = new List<UITweener>();
@@ -83,12 +86,13 @@ public class UIPlayTween : MonoBehaviour
 			tween.Play(forward, resetOnPlay || !tween.enabled);
 			mPlaying.Add(tween);
 		}
+		mEnd = mPlaying.Count == 0 ? Time.time + 2f : 0f;
 		enabled = true;
 	}
 
 	void Update()
 	{
-		if (mPlaying == null) return;
+		if (mPlaying == null || Time.time < mEnd) return;
 		foreach (UITweener tween in mPlaying) if (tween != null && tween.enabled) return;
 		mPlaying = null;
 		EventDelegate.Execute(onFinished);

@@ -49,11 +49,13 @@ public class UIWidget : UIRect
 	public Material material { get { return mMaterial ?? (mMaterial = new Material()); } }
 
 	// Sizes and places of the missing art that the game's rules read, not only its drawing: the
-	// battle board (BattlePanel's ChessBoard) spans its 14 x 14 cells of 42 pixels, and the board
-	// control's arrow buttons sit on its four sides, so that a press on one starts a turn by drag.
+	// battle board (BattlePanel's ChessBoard) spans its 14 x 14 cells of 42 pixels, its cells and
+	// the pieces are laid out from their bottom-left corners, and the board control's arrow buttons
+	// sit on its four sides, so that a press on one starts a turn by drag.
 	void Awake()
 	{
 		if (name == "ChessBoard") width = height = 14 * 42;
+		if (name == "Block(Clone)" || name == "Board(Clone)") pivot = Pivot.BottomLeft;
 		if (name == "BoardControl(Clone)")
 			foreach (var side in new[] { ("Btn_Left", -1, 0), ("Btn_Top", 0, 1), ("Btn_Right", 1, 0), ("Btn_Bottom", 0, -1) })
 				transform.Find(side.Item1).localPosition = new Vector3(side.Item2 * width / 2, side.Item3 * height / 2, 0);
