@@ -148,7 +148,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// /admin/COMMAND?account=SID-OR-NAME: kickoff (&amp;reason=..&amp;interval=SECONDS),
+        /// /admin/COMMAND?account=ACCOUNT (session id, UC account, role name or role id): kickoff (&amp;reason=..&amp;interval=SECONDS),
         /// requestlog (asks the client for its log of today), mail (&amp;type=ROW of the mail table),
         /// newday (moves the server clock a day on, for every account).
         /// </summary>
@@ -162,7 +162,7 @@ namespace GameServer
                 return "ok";
             }
             string name = query["account"] ?? string.Empty;
-            Account account = World.BySid(name) ?? World.ByName(name) ?? World.ByOID(name);
+            Account account = World.BySid(name) ?? World.BySid("sid-" + name) ?? World.ByName(name) ?? World.ByOID(name);
             if (account == null)
                 return "no such account";
             switch (command)

@@ -78,7 +78,7 @@ public class MailTests
         Assert.Empty(server.Mails);
 
         // A mail sent now arrives in the open, empty mailbox.
-        new HttpClient().GetStringAsync("http://127.0.0.1:" + GameServer.Settings.Get("HttpPort") + "/admin/mail?account=sid-mail1&type=2").Wait();
+        new HttpClient().GetStringAsync("http://127.0.0.1:" + GameServer.Settings.Get("HttpPort") + "/admin/mail?account=mail1&type=2").Wait();
         Assert.True(Play.Until(() => Mailbox() == "Gift code (new)", 5));
         Assert.NotNull(GameObject.Find(Home + "Btn_Mail/Tip"));
     }
