@@ -37,7 +37,7 @@ public class ShopMsgHandler
         // No tip or sound is given for a commodity ID the local data does not know.
         if (cmdtyData != null)
         {
-            Tips.Text(EnvVariablesMgr.Instance.GetGameString(1051) + cmdtyData.GetName() + EnvVariablesMgr.Instance.GetGameString(1052) + data.PurchaseNum.ToString());
+            Tips.Text(EnvVariablesMgr.Instance.GetGameString(1051) + " " + cmdtyData.GetName() + EnvVariablesMgr.Instance.GetGameString(1052) + data.PurchaseNum.ToString());
 
 			// Only commodity IDs 1 to 7 play the purchase sound.
 			if (data.CommodityID > 0 && data.CommodityID < 8)

@@ -86,7 +86,7 @@ public class HomePanelsTests
             Click(Gift + "ButtonOk");
             Assert.True(Shown("HomeUI/WaitingPanel"));
             if (i == 0)
-                Assert.True(Play.Until(() => TipShown("You got  Gold x200"), 5) && Play.Until(() => TipShown("You got  Moon x2"), 5));
+                Assert.True(Play.Until(() => TipShown("You got Gold x200"), 5) && Play.Until(() => TipShown("You got Moon x2"), 5));
             Assert.True(Play.Until(() => TipShown(tips[i]), 5));
             Assert.False(Shown("HomeUI/WaitingPanel"));
         }
