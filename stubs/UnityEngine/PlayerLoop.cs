@@ -357,35 +357,33 @@ namespace UnityEngine
                 case "drag":
                     float dx, dy;
                     string dragPath = null;
+                    GameObject onto = null;
                     Vector3 delta = Vector3.zero;
                     if (words.Length >= 3 && float.TryParse(words[words.Length - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dx)
                         && float.TryParse(words[words.Length - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dy))
                     {
                         dragPath = string.Join(" ", words, 0, words.Length - 2);
                         delta = new Vector3(dx, dy, 0);
+                        target = Resolve(dragPath);
+                        if (target == null) return "no active object at " + dragPath;
                     }
                     else
                     {
                         // drag PATH ONTO-PATH: the pointer goes from the one object to the other.
-                        for (int n = 1; n < words.Length && dragPath == null; n++)
+                        target = null;
+                        for (int n = 1; n < words.Length && onto == null; n++)
                         {
-                            GameObject from = Resolve(string.Join(" ", words, 0, n)), onto = Resolve(string.Join(" ", words, n, words.Length - n));
-                            if (from == null || onto == null) continue;
                             dragPath = string.Join(" ", words, 0, n);
-                            Input.mousePosition = ScreenPoint(from);
-                            delta = ScreenPoint(onto) - Input.mousePosition;
+                            target = Resolve(dragPath);
+                            onto = target != null ? Resolve(string.Join(" ", words, n, words.Length - n)) : null;
                         }
-                        if (dragPath == null) return "usage: drag PATH DX DY, or drag PATH ONTO-PATH (both active objects)";
+                        if (onto == null) return "usage: drag PATH DX DY, or drag PATH ONTO-PATH (both active objects)";
                     }
-                    target = Resolve(dragPath);
-                    if (target == null) return "no active object at " + dragPath;
                     // An object not held by a typed press is touched, dragged and let go after a frame, as one gesture.
                     bool gesture = !held_.Contains(target);
-                    if (gesture)
-                    {
-                        Input.mousePosition = ScreenPoint(target);
-                        Messages.Send(target, "OnPress", true, true, false);
-                    }
+                    if (gesture || onto != null) Input.mousePosition = ScreenPoint(target);
+                    if (gesture) Messages.Send(target, "OnPress", true, true, false);
+                    if (onto != null) delta = ScreenPoint(onto) - Input.mousePosition;
                     Input.mousePosition = Input.mousePosition + delta;
                     received = Messages.Send(target, "OnDrag", new Vector2(delta.x, delta.y), true, false);
                     if (gesture) letGo_.Add(target);
