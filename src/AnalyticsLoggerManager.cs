@@ -83,6 +83,8 @@ using dordetec;
 
 		// Events queued before the session started are discarded here.
 		EventQueue_.Clear ();
+		if (EventTimerID_ == 0)
+		    EventTimerID_ = TimerHeap.AddTimer (1, POSTING_INTERVAL_SECS_, OnSendEventTimer);
 		IsRunning_ = true;
 	    }
 	}
