@@ -57,10 +57,12 @@ public class AnnouncementItem : MonoBehaviour
 		Title_.text = data.GetName();
 
 		string strTime = data.GetActivityTime();
-		// Each StartCoroutine runs until its first yield before returning, so the time and
-		// description may still be laying out when ResetHeight reads their heights.
-		StartCoroutine(Time_.ShowStr(strTime, false));
-		StartCoroutine(Desc_.ShowStr(data.GetContent(), false));
+		// Each StartCoroutine runs until its first yield before returning, so both layouts are
+		// awaited before ResetHeight reads their heights.
+		Coroutine timeCo = StartCoroutine(Time_.ShowStr(strTime, false));
+		Coroutine descCo = StartCoroutine(Desc_.ShowStr(data.GetContent(), false));
+		yield return timeCo;
+		yield return descCo;
 		StartCoroutine(ResetHeight());
 		yield break;
 	}
