@@ -64,9 +64,9 @@ public class AnnouncementLogin : MonoBehaviour
             // Items are stacked top-down, each placed at the running y, which then drops by that
             // item's height. Two items of height 50 start at 190 and 140.
             AnnouncementItem announceItem = UIGlobal.CreateNew<AnnouncementItem>(ScrollView_);
-            // Each item's content is filled by its own coroutine, but GetHeight is read right
-            // after; the spacing uses whatever height the item reports at that moment.
-            StartCoroutine(announceItem.UpdateUI(dataList[nIndex]));
+            // Each item's content is filled by its own coroutine, which is waited on before
+            // GetHeight is read, so the spacing uses the item's final height.
+            yield return StartCoroutine(announceItem.UpdateUI(dataList[nIndex]));
             AnnouncementItemList_.Add(announceItem);
 
             //  位置.
