@@ -204,10 +204,9 @@ public class BattleItemIcon : MonoBehaviour
         {
             if (Data_ != null && Data_.GetItemRef().CDTime > 0 )
             {
-                // TimeSpan.Seconds is only the seconds part of the span, wrapping from 59 to 0,
-                // and is not the total elapsed time. Integer steps make the mask shrink in
-                // whole-second jumps.
-                float offtime = (DateTime.Now - CDStartTime_).Seconds;
+                // The total elapsed time is cut to whole seconds. Integer steps make the mask
+                // shrink in whole-second jumps.
+                float offtime = (int)(DateTime.Now - CDStartTime_).TotalSeconds;
                 CDMask_.fillAmount = 1f - offtime / Data_.GetItemRef().CDTime;
                 ShowCanUseEffect(false);
                 // A strict comparison means a 5 s cooldown ends at 6 whole seconds, after the mask
@@ -306,6 +305,10 @@ public class BattleItemIcon : MonoBehaviour
                     iTween.MoveTo(this.transform.parent.GetChild(i).gameObject, iTween.Hash("position", endPos, "islocal", true, "time", 0.4f, "easetype", iTween.EaseType.easeOutQuad));
                 }
                 this.Invoke("EnableChangeBtn", 0.45f);
+            }
+            else
+            {
+                EnableChangeBtn();
             }
         }
     }

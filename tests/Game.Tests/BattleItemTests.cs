@@ -16,15 +16,22 @@ public class BattleItemTests
     const string Bar = Background + "ItemsContainer/ItemsDi/Container/Grid/";
     const string Modes = "HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)/BattleListItem(Clone)";
 
-    // The bar's icon of an item type, clicked as the user taps it.
-    static string Tap(int itemType)
+    // The path of the bar's icon of an item type, null if there is none.
+    static string Icon(int itemType)
     {
         foreach (BattleItemIcon icon in GameObject.Find(Bar).GetComponentsInChildren<BattleItemIcon>())
         {
             if (icon.GetData() != null && icon.GetData().GetTypeID() == itemType)
-                return Play.Do("click " + Bar + icon.name);
+                return Bar + icon.name;
         }
-        return "no icon of item " + itemType;
+        return null;
+    }
+
+    // The bar's icon of an item type, clicked as the user taps it.
+    static string Tap(int itemType)
+    {
+        string icon = Icon(itemType);
+        return icon == null ? "no icon of item " + itemType : Play.Do("click " + icon);
     }
 
     static bool Shows(string path)
@@ -63,6 +70,13 @@ public class BattleItemTests
         // The rival's turn: the time freeze is refused, a rival's frame is frozen.
         Assert.Equal("", Tap(4));
         Assert.True(ShopTests.Tip("This item can only be used in your own turn."));
+        // The row of four still scrolls when dragged by the icon just tapped.
+        Vector3 first = GameObject.Find(Bar).transform.GetChild(0).localPosition;
+        Assert.Equal("", Play.Do("press " + Icon(4)));
+        Assert.Equal("", Play.Do("drag " + Icon(4) + " 60 0"));
+        PlayerLoop.RunFor(0.1f);
+        Assert.Equal("", Play.Do("release " + Icon(4)));
+        Assert.True(Play.Until(() => GameObject.Find(Bar).transform.GetChild(0).localPosition != first));
         Assert.Equal("", Tap(6));
         Assert.True(Play.Until(() => Regex.IsMatch(Play.Show(), @"RivalSelectContainer/Container/BoardFrame\(Clone\)(#\d+)?/SE_ItemFrozen")));
         Assert.True(Play.Until(() => Player.Instance.ItemDataMgr.GetItemCount(6) == 0));
