@@ -94,8 +94,13 @@ public class BattlePanel : UIPanelBehaviour {
 	
 	private BoardData AIBoardData_ = null;
 	
+	// Grid copy and piece lists taken on the main thread for the worker thread's search.
+	private AIChessBoard AIChessBoardCopy_ = null;
+	private List<BoardData> AISelfBoardDataList_ = null;
+	private List<BoardData> AIRivalBoardDataList_ = null;
+	
 	/// <summary>
-	/// Camp whose AI result is pending. The worker thread reads it through GetAIBoardData, so it
+	/// Camp whose AI result is pending. The worker thread reads it, so it
 	/// must be set before the thread starts.
 	/// </summary>
 	private e_Camp CurAICamp_;
@@ -747,6 +752,7 @@ public class BattlePanel : UIPanelBehaviour {
 		AniPlayingMask_.SetActive(false);
 		
 		IsPlayerAttackAtPveStage_ = false;
+		IsPlayerPerfectAttactkAtPveStage_ = false;
 		
 		BlockGirdManager.Instance.ResetForNextBoard();
 		e_Camp selfCamp = GetSelfCamp();
@@ -2811,7 +2817,7 @@ public class BattlePanel : UIPanelBehaviour {
 			GameLog.LogError("检测下一回合出手方：" + nextTurn);	
 		}
 		
-		BlockGirdManager.Instance.RecalPlaceableBlock( nextTurn, true );
+		BlockGirdManager.Instance.RecalPlaceableBlock( nextTurn, ShowBlockTag_ );
 		
 		switch( CurGameMode_ )
 		{
@@ -2914,6 +2920,10 @@ public class BattlePanel : UIPanelBehaviour {
 			case e_Difficulty.VeryHard:
 			{
 				// The thread reads CurAICamp_, which callers set before calling this.
+				AIChessBoardCopy_ = new AIChessBoard();
+				AIChessBoardCopy_.CopyFrom( BlockGirdManager.Instance );
+				AISelfBoardDataList_ = GetRemainBoardDataList( camp );
+				AIRivalBoardDataList_ = GetRemainBoardDataList( GetOppositeCamp( camp ) );
 				Thread AIThread = new Thread(new ThreadStart( CalAIBoardDataThread ));
 				AIThread.Start();
 			}
@@ -3086,7 +3096,7 @@ public class BattlePanel : UIPanelBehaviour {
 	// 线程计算下一次AI出手的方块
 	private void CalAIBoardDataThread()
 	{
-		BoardData boardData = GetAIBoardData( CurAICamp_ );
+		BoardData boardData = AILogic.Instance.MinMax( CurAICamp_, AISelfBoardDataList_, AIRivalBoardDataList_, AIChessBoardCopy_ );
 		AIMutex_.WaitOne();
 		AIBoardData_ = boardData;
 		AICalOver_ = true;
