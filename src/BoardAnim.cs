@@ -43,8 +43,8 @@ public class BoardAnim : MonoBehaviour {
         TweenScale_.tweenGroup = Group_;
         //播放
         PlayTween_.Play(true);
-        // Handlers accumulate across calls, and every earlier one runs again on each finish.
-        FinishHanfler_ += finishedHandler;
+        // Each call replaces the previous handler, so only the latest one runs on finish.
+        FinishHanfler_ = finishedHandler;
     }
 
     public void AnimFinishedCallBack()
