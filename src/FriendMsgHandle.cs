@@ -267,7 +267,7 @@ public class FriendMsgHandle
 		FriendData fdt = Player.Instance.FriendDataMgr.GetFriendDataByOID(stProto.RequestOID);
 		// Invitations from a shielded friend, or those arriving while BattlePanel is shown, are
 		// answered with 3 without asking the player.
-		if(fdt.Data_.HasShiled)
+		if(fdt != null && fdt.Data_.HasShiled)
 		{
 			Debug.LogError("屏蔽约战，直接回复忙碌");
 			OnC2GSBattleWithFriendRequestRet(3, stProto.RequestOID);
