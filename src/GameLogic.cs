@@ -47,7 +47,7 @@ public class GameLogic : MonoBehaviour
     {
         set
         {
-            IsShowNetworkInfo_ = true;
+            IsShowNetworkInfo_ = value;
         }
     }
 
