@@ -80,6 +80,7 @@ public class GridLayout : Layout {
 	{
 		int xOffset 				= xOffset_;
 		int yOffset 				= yOffset_;
+		Width_						= 0;
 		for (int i = 0; i < MAX_ROW; i++) {
 			// Both maps need keys 0 through 9, as RePosition(type) builds them. UpdateAlignment
 			// reuses the most recent maps.
@@ -98,10 +99,10 @@ public class GridLayout : Layout {
 					xOffset			+= columnWidth+HSpace_;
 				}
 			}
-			// Width_ only grows here, so it keeps the widest row seen in any pass.
-			if(xOffset > Width_)
+			// Width_ only grows here, so it keeps the widest row seen in this pass.
+			if(xOffset - xOffset_ > Width_)
 			{
-				Width_				= xOffset; 
+				Width_				= xOffset - xOffset_; 
 			}
 			xOffset 				= xOffset_;
 			if(rowHeight != 0)
@@ -224,11 +225,14 @@ public class GridLayout : Layout {
 	public override void UpdateAlignment (UIWidget.Pivot pivot)
 	{
 		// Offsets are recalculated for the new pivot first. Cells are then re-placed with the
-		// stored column and row sizes.
+		// stored column and row sizes, once they have been stored.
 		ReCalOffset(pivot);
 		Parent_.pivot 				= pivot;
 		LayoutContainer_.UpdateAlignment(pivot);
-		RePosition(MapWidth_, MapHeight_);
+		if(MapWidth_.Count > 0 && MapHeight_.Count > 0)
+		{
+			RePosition(MapWidth_, MapHeight_);
+		}
 	}
 	
 	public override Vector3 GetPosition ()
