@@ -115,6 +115,7 @@ public class GuideButton
                 UIWidget widget = go.GetComponent<UIWidget>();
                 if (widget != null && !widget.isVisible)
                 {
+                    go = null;
                     continue;
                 }
                 // Removing and then breaking at once keeps the index loop from skipping an element
@@ -125,6 +126,7 @@ public class GuideButton
                 }
                 break;
             }
+            go = null;
         }
         return go;
     }
@@ -313,7 +315,7 @@ public class GuideButtonManager
 
         Add(e_GuideButtonType.PvpAccountPanel_Quit, e_GuideUIType.PvpAccountPanel, e_GuideUIType.HomeUI);
 
-        Add(e_GuideButtonType.PvpPracticeAccountPanel_Quit, e_GuideUIType.PvpPracticePanel, e_GuideUIType.PvpAccountPanel);
+        Add(e_GuideButtonType.PvpPracticeAccountPanel_Quit, e_GuideUIType.PvpPracticeAccountPanel, e_GuideUIType.HomeUI);
 
         Add(e_GuideButtonType.ToHomeUI_HelpPanel, e_GuideUIType.HelpPanel, e_GuideUIType.HomeUI);
         Add(e_GuideButtonType.ToHomeUI_ShopPanel, e_GuideUIType.ShopPanel, e_GuideUIType.HomeUI);
