@@ -133,7 +133,7 @@ public class GuideComponentDefine
                 Height_ = sp.height;
             }
             WindowName_ = "ShopPanel";
-            if (id >= 5002 && id <= 5009)
+            if (obj != null && id >= 5002 && id <= 5009)
             {
                 // The item is moved here, before the mask offset is read from the component's
                 // position.
@@ -287,11 +287,11 @@ public class GuideComponentDefine
                 pos = new Vector3(pos.x, pos.y + Height_ / 2 + arrowWidth / 2 + 10, 0);
                 break;
         }
-        pos = LocalPosToWordPos(Component_.transform.parent, pos);
         if (ComponentID_ == 5001)
         {
-            pos = LocalPosToWordPos(Component_.transform.parent, pos + new Vector3(Component_.GetComponent<UISprite>().width / 2, 0, 0));
+            pos = pos + new Vector3(Component_.GetComponent<UISprite>().width / 2, 0, 0);
         }
+        pos = LocalPosToWordPos(Component_.transform.parent, pos);
         return pos;
     }
     public void ChangeWindowToTop()
