@@ -110,11 +110,11 @@ public class GuideDatas
         for (int i = 0; i < shapes.Length; i++)
         {
             int shapeType;
-            // A single-item list takes only the first branch, so "[4]" keeps "4]" and int.Parse
-            // throws.
+            // A single-item list takes only the first branch, so that branch also cuts the last
+            // character, for example "[4]" gives 4.
             if (i == 0)
             {
-                shapeType = int.Parse(shapes[i].Substring(1));
+                shapeType = int.Parse(shapes[i].Substring(1, shapes[i].Length - (shapes.Length == 1 ? 2 : 1)));
             }
             else if (i == shapes.Length - 1)
             {
