@@ -157,12 +157,11 @@ public class LoadingPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Callbacks are added with += and never removed, so showing the dialog twice makes OK run both
-    /// actions, and every earlier one on later presses.
+    /// Each call replaces the previous callback, so OK runs only the most recently given action.
     /// </summary>
     public void CheckBox(string text, Action call)
     {
-        CheckBoxOkAction_ += call;
+        CheckBoxOkAction_ = call;
         this.CheckBox_.SetActive(true);
         this.CheckBoxText_.text = text;
     }
