@@ -428,6 +428,7 @@ public class LoginPanel : MonoBehaviour
         else
         {
             ProcShowLoginTip("游戏服务器分配失败...");
+            StopShowConnectStatus();
 
             //UC Sdk登录无账号登录选项
             if (SDKManager.Instance.SDK != SDKManager.e_SDK.ANDR_UC)
