@@ -48,15 +48,15 @@ public class RankRewardDetailPanel : UIPanelBehaviour
         long minute = (curTick % 86400 % 3600) / 60;
         long second = curTick % 86400 % 3600 % 60;
 
-        // 27 minus the hour counts down to 03:00 the next day in hours, since 23:59:59 gives
-        // 4:00:01; at second 0 the leftover 60 seconds is rolled into one more minute, so 10:00:00
-        // shows 17 hours 60 minutes 0.
-        long hourLeft = 27 - hour;
-        long minuteLeft = 59 - minute;
-        long secondLeft = 60 - second;
+        // Counts down to the next 03:00 reset, so 23:59:59 gives 3:00:01 and 10:00:00 shows
+        // 17 hours 0 minutes 0.
+        long secLeft = (27 * 3600 - (hour * 3600 + minute * 60 + second)) % 86400;
+        long hourLeft = secLeft / 3600;
+        long minuteLeft = secLeft % 3600 / 60;
+        long secondLeft = secLeft % 60;
 
         Time_.text = string.Format(EnvVariablesMgr.Instance.GetGameString(1043),
-            hourLeft, secondLeft == 60 ? minuteLeft + 1 : minuteLeft, secondLeft == 60 ? 0 : secondLeft);
+            hourLeft, minuteLeft, secondLeft);
     }
 
     protected override IEnumerator OnStart()

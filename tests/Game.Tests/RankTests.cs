@@ -62,6 +62,11 @@ public class RankTests
         Assert.Equal("500", Social.Text(Tier("第1名") + "/RewardContainer/Money/Value"));
         Assert.Equal("frame_tiaomu_huang", Sprite(Tier("第1名") + "/Frame"));
         Assert.Equal("frame_tiaomu_lv", Sprite(Tier("第2-10名") + "/Frame"));
+        // The countdown runs to the next 03:00 reset of the game's day.
+        Assert.True(Play.Until(() => Social.Text(Rewards + "Time/Value") != null));
+        string[] left = Social.Text(Rewards + "Time/Value").Split(':');
+        long shown = long.Parse(left[0]) * 3600 + long.Parse(left[1]) * 60 + long.Parse(left[2]);
+        Assert.InRange((27 * 3600 - GameLogic.Instance.GetTodayCurTick() % 86400) % 86400 - shown, -2, 2);
         Play.Do("click " + Rewards + "BtnClose");
 
         // The senior list has Mia first, crowned; this player is not on it.
