@@ -133,9 +133,9 @@ public class ScrollViewGridOptimized : MonoBehaviour
 		}
 
 		//只有小于的时候才需要插入
-		if (dataCount > DataCount && dataCount < MaxItemCount_)
+		if (dataCount > DataCount && RealItemCount_ < MaxItemCount_)
 		{
-			var insertCount = (dataCount - DataCount);
+			var insertCount = (Mathf.Min(dataCount, MaxItemCount_) - RealItemCount_);
 			for (int i = 0; i < insertCount; i++)
 			{
 				InsertItem();
@@ -173,7 +173,7 @@ public class ScrollViewGridOptimized : MonoBehaviour
 
 		if (OnShowNextCall != null)
 		{
-			OnShowNextCall(item, BehindIndex_);
+			OnShowNextCall(item, RealItemCount_);
 		}
 
 		RealItemCount_ += 1;
