@@ -22,7 +22,7 @@ public class Tips
     /// <summary>
     /// Returns the first full-storage message in the order cards, equipment, items, or empty when
     /// none applies. Within each type the last matching entry in datas wins. The check is
-    /// CurrentValue &lt; MaxValue as written.
+    /// CurrentValue &gt;= MaxValue.
     /// </summary>
     static public string m_ListAllMessage(GameMessage[] datas)
     {
@@ -47,18 +47,18 @@ public class Tips
             }
         }
 
-        if (group.messageType == GameMessage.RETURN_GROUP && group.CurrentValue < group.MaxValue)
+        if (group.messageType == GameMessage.RETURN_GROUP && group.CurrentValue >= group.MaxValue)
         {
             backString = "牌库已满,请先扩容";
             return backString;
         }
 
-        if (equip.messageType == GameMessage.RETURN_EQUIP && equip.CurrentValue < equip.MaxValue)
+        if (equip.messageType == GameMessage.RETURN_EQUIP && equip.CurrentValue >= equip.MaxValue)
         {
             backString = "装备背包已满,请先扩容";
             return backString;
         }
-        if (item.messageType == GameMessage.RETURN_ITEM && item.CurrentValue < item.MaxValue)
+        if (item.messageType == GameMessage.RETURN_ITEM && item.CurrentValue >= item.MaxValue)
         {
             backString = "道具背包已满,请先扩容";
             return backString;
