@@ -65,9 +65,9 @@ public class UIAnim : MonoBehaviour
         TweenScale_.tweenGroup = Group_;
         PlayTween_.Play(true);
 
-        // Handlers are added with +=, never removed, so each PlayAnim call adds another handler
-        // and every earlier one fires again on the next finish.
-        FinishHanfler_ += finishedHandler;
+        // Each PlayAnim call replaces the previous handler, so only the latest one fires on the
+        // next finish.
+        FinishHanfler_ = finishedHandler;
     }
 
     public void AnimFinishedCallBack()
