@@ -235,6 +235,11 @@ public class UIGlobal : MonoBehaviour
                 if (str == "0")
                 {
                     PlayMusic(false);
+                    if (bLoop)
+                    {
+                        AudioSourceBackground_.clip = AssetBundleResources.Instance.GetAudio(soundName) as AudioClip;
+                        AudioSourceBackground_.loop = true;
+                    }
                     return;
                 }
             }
