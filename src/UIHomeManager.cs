@@ -447,7 +447,7 @@ public class UIHomeManager : UIManager
                 MoneyAddEffect_.transform.localPosition = new Vector3(temp.x, temp.y, 17.5f);
             }
             // iTween calls UpdtaeMoneyLabel by name on each step and PlayingLevUpMoneyAddAniFinish
-            // at the end, which clears the flag. Both method names must stay in step with these
+            // at the end, which removes the effect. Both method names must stay in step with these
             // strings.
             iTween.ValueTo(this.gameObject, iTween.Hash("from", StartMoney_, "to", Player.Instance.GetMoney(), "time", 0.2f,
               "easetype", iTween.EaseType.easeInOutQuad, "onupdate", "UpdtaeMoneyLabel", "oncomplete", "PlayingLevUpMoneyAddAniFinish"));
@@ -456,6 +456,7 @@ public class UIHomeManager : UIManager
             // shrinks it back over the next 0.2 s.
             iTween.ScaleTo(Money_.gameObject, iTween.Hash("scale", Vector3.one * 1.5f, "time", 0.2f, "easetype", iTween.EaseType.easeInOutQuad));
             iTween.ScaleTo(Money_.gameObject, iTween.Hash("scale", Vector3.one, "time", 0.2f, "delay", 0.2f, "easetype", iTween.EaseType.easeInOutQuad));
+            IsPlayingLevUpMoneyAddAni_ = false;
         }
 
         UpdateTaskRedPoint();
