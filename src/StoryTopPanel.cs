@@ -88,8 +88,8 @@ public class StoryTopPanel : UIPanelBehaviour
         }
         IsLineOver_ = true;
 
-        // UIManager keeps a single story window and cannot close it by name, so the panel closes
-        // itself; the next line opens the panel of its own speaker.
+        // UIManager keeps a single story window and a close by name only hides it, so the panel
+        // closes itself; the next line opens the panel of its own speaker.
         CloseWindow();
         dordetec.EventDispatcher.TriggerEvent("Story.Next");
     }

@@ -142,6 +142,7 @@ public class UIManager : MonoBehaviour
         }
         GuideWindowObj.SetActive(true);
         UIPanelBehaviour widgetBase = GuideWindowObj.GetComponent<UIPanelBehaviour>();
+        widgetBase.ShowType = type;
 
         widgetBase.Show(args);
     }
@@ -155,6 +156,7 @@ public class UIManager : MonoBehaviour
         }
         StoryWindowObj.SetActive(true);
         UIPanelBehaviour widgetBase = StoryWindowObj.GetComponent<UIPanelBehaviour>();
+        widgetBase.ShowType = type;
 
         widgetBase.Show(args);
     }
@@ -275,6 +277,16 @@ public class UIManager : MonoBehaviour
         if (TipsGo != null && TipsGo.name == uiName)
         {
             return TipsGo.GetComponent<UIPanelBehaviour>();
+        }
+
+        if (GuideWindowObj != null && GuideWindowObj.name == uiName)
+        {
+            return GuideWindowObj.GetComponent<UIPanelBehaviour>();
+        }
+
+        if (StoryWindowObj != null && StoryWindowObj.name == uiName)
+        {
+            return StoryWindowObj.GetComponent<UIPanelBehaviour>();
         }
 
         return null;
