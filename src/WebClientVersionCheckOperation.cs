@@ -30,8 +30,8 @@ public class GameVersion
     }
 
     /// <summary>
-    /// Only the last dot-separated segment is compared, so "2.0.5" against "1.9.7" returns true (5
-    /// &lt; 7) and the earlier segments never count.
+    /// Dot-separated segments are compared in order from the first, and a missing segment counts
+    /// as 0.
     /// </summary>
     public bool GetCompareGameVersionResult(string newversion, string oldversion)
     {
@@ -39,12 +39,18 @@ public class GameVersion
         //字符串分割
         string[] oldversioninfo = oldversion.Split('.');
         string[] newversioninfo = newversion.Split('.');
-        // int.Parse throws if the final segment is empty or not numeric, for example a version
+        // int.Parse throws if a segment is empty or not numeric, for example a version
         // ending in a dot.
-        int oldversione = int.Parse(oldversioninfo[oldversioninfo.Length-1]);
-        int newversione = int.Parse(newversioninfo[newversioninfo.Length-1]);
-        GameLog.Log("oldv:" + oldversione + "   newv:" + newversione);
-        return oldversione < newversione;
+        int count = Mathf.Max(oldversioninfo.Length, newversioninfo.Length);
+        for (int i = 0; i < count; i++)
+        {
+            int oldversione = i < oldversioninfo.Length ? int.Parse(oldversioninfo[i]) : 0;
+            int newversione = i < newversioninfo.Length ? int.Parse(newversioninfo[i]) : 0;
+            GameLog.Log("oldv:" + oldversione + "   newv:" + newversione);
+            if (oldversione != newversione)
+                return oldversione < newversione;
+        }
+        return false;
 
     }
 }

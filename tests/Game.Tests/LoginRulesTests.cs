@@ -103,8 +103,8 @@ public class LoginRulesTests
     [Theory]
     [InlineData("1.0.1", "1.0.0", true)]
     [InlineData("1.0.0", "1.0.0", false)]
-    [InlineData("1.1.0", "1.0.3", false)]
-    public void AResourceVersionIsNewerByItsLastPart(string remote, string local, bool newer)
+    [InlineData("1.1.0", "1.0.3", true)]
+    public void AResourceVersionIsNewerPartByPart(string remote, string local, bool newer)
     {
         Assert.Equal(newer, GameVersion.Instance.GetCompareGameVersionResult(remote, local));
     }
