@@ -359,9 +359,9 @@ public class PassConditionParam
     {
         // Clearing first means calling Init again replaces the values rather than adding to them.
         DataList_.Clear();
-        // Brackets of all three kinds, commas and spaces are separators. Any other character is
+        // Brackets of all three kinds, pipes, commas and spaces are separators. Any other character is
         // left inside a token and goes to Convert.ToInt32.
-        char[] a = new char[] {'}', ',', '{', ' ', '[', ']', '(', ')'};
+        char[] a = new char[] {'}', ',', '{', ' ', '[', ']', '(', ')', '|'};
         string[] bfstr = str.Split(a);
 
         for (int i = 0; i < bfstr.Length; i++)
