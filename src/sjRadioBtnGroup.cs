@@ -38,6 +38,7 @@ public class sjRadioBtnGroup : MonoBehaviour {
 		{
 			if(BtnList_[i].LogicType == logicType)
 			{
+				CurIndex_ = Mathf.Max(CurIndex_, i + 1);
 				return BtnList_[i];
 			}
 		}
