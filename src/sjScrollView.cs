@@ -320,7 +320,7 @@ public class sjScrollView : MonoBehaviour
         else
         {
             xOffset_ = -(Panel_Width / 2 -  nWidth / 2 + Panel_CenterX);
-            yOffset_ = -Panel_Height * (HScorllView_RowNum - 1) / (2 * HScorllView_RowNum);
+            yOffset_ = Panel_Height * (HScorllView_RowNum - 1) / (2 * HScorllView_RowNum);
         }
 
         ItemWidth_ = nWidth;
@@ -629,7 +629,7 @@ public class sjScrollView : MonoBehaviour
 
             // Positions the item from yOffset_ and the new row, while MoveToLeft steps from the
             // last item's y. Both rely on rows being ItemHeight_ + VSpace_ apart.
-            lastItem.UpdatePosition(new Vector3(vFirstPos.x, yOffset_ + (ItemHeight_ + VSpace_) * nNewItemRow, 0));
+            lastItem.UpdatePosition(new Vector3(vFirstPos.x, yOffset_ - (ItemHeight_ + VSpace_) * nNewItemRow, 0));
             lastItem.SetColumn(nNewItemColumn);
             lastItem.SetRow(nNewItemRow);
         }
