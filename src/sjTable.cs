@@ -123,7 +123,7 @@ public class sjTable : UITable
             {
                 x = 0;
                 ++y;
-                fMin_X = 0f;
+                fMin_X = mPanel.transform.localPosition.x;
                 // Each finished row moves fMax_Y on by the row height plus twice padding.y.
                 fMax_Y = fMax_Y + bc.size.y + padding.y * 2f;
                 if (i == 0)
