@@ -80,9 +80,9 @@ public class AnnouncementPanel : UIPanelBehaviour
         while (nIndex < dataList.Count)
         {
             AnnouncementItem announceItem = UIGlobal.CreateNew<AnnouncementItem>(ScrollView_);
-            // The content coroutine is started before the position is set; the offset uses
-            // GetHeight at this point, not after the coroutine ends.
-            StartCoroutine(announceItem.UpdateUI(dataList[nIndex]));
+            // The content coroutine is waited on before GetHeight is read, so the offset uses the
+            // item's final height.
+            yield return StartCoroutine(announceItem.UpdateUI(dataList[nIndex]));
             AnnouncementItemList_.Add(announceItem);
 
             //  位置.
