@@ -3,7 +3,7 @@ using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
-// The mailbox (issue 12), played through the home screen against the stand-in server, whose new
+// The mailbox, played through the home screen against the stand-in server, whose new
 // roles get three mails: "Welcome" (200 gold and item 8), "Battle items" (items), "Rules" (none).
 [Collection("PlayerLoop")]
 public class MailTests

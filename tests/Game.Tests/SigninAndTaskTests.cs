@@ -6,7 +6,7 @@ using pb;
 using UnityEngine;
 using Xunit;
 
-// Daily sign-in and tasks (issue 11), played through the home screen against the stand-in server.
+// Daily sign-in and tasks, played through the home screen against the stand-in server.
 [Collection("PlayerLoop")]
 public class SigninAndTaskTests
 {
