@@ -41,16 +41,11 @@ public class RankRewardDetailPanel : UIPanelBehaviour
 
     protected override void OnUpdate()
     {
-        // Splits today's seconds into hours, minutes and seconds; for example 3725 gives 1, 2 and
-        // 5.
         long curTick = GameLogic.Instance.GetTodayCurTick();
-        long hour = (curTick % 86400) / 3600;
-        long minute = (curTick % 86400 % 3600) / 60;
-        long second = curTick % 86400 % 3600 % 60;
 
-        // Counts down to the next 03:00 reset, so 23:59:59 gives 3:00:01 and 10:00:00 shows
-        // 17 hours 0 minutes 0.
-        long secLeft = (27 * 3600 - (hour * 3600 + minute * 60 + second)) % 86400;
+        // Counts down from today's seconds to the next 03:00 reset, so 23:59:59 gives 3:00:01 and
+        // 10:00:00 shows 17 hours 0 minutes 0.
+        long secLeft = (27 * 3600 - curTick % 86400) % 86400;
         long hourLeft = secLeft / 3600;
         long minuteLeft = secLeft % 3600 / 60;
         long secondLeft = secLeft % 60;
