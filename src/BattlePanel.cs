@@ -2705,30 +2705,6 @@ public class BattlePanel : UIPanelBehaviour {
 		return BattleActorManager.Instance.GetBattleActor( camp );
 	}
 	
-	/// <summary>
-	/// Only Hard and VeryHard use minimax, on a copy of the grid so the search can run off the main
-	/// thread. Other difficulties get null here.
-	/// </summary>
-	public BoardData GetAIBoardData( e_Camp camp )
-	{
-		e_Camp oppositeCamp = GetOppositeCamp( camp );
-		
-		switch( CurDifficulty_ )
-		{
-			case e_Difficulty.Hard:
-			case e_Difficulty.VeryHard:
-			{
-				AIChessBoard tmpChessBoard = new AIChessBoard();
-				tmpChessBoard.CopyFrom( BlockGirdManager.Instance );
-				List<BoardData> selfBoardDataList = GetRemainBoardDataList(camp);
-				List<BoardData> rivalBoardDataList = GetRemainBoardDataList(oppositeCamp);
-				return AILogic.Instance.MinMax( camp, selfBoardDataList, rivalBoardDataList, tmpChessBoard );
-			}
-		}
-		
-		return null;
-	}
-	
 	private bool HasBoardDataBySize( List<BoardData> boardDataList, int size )
 	{
 		for( int i = 0; i < boardDataList.Count; i++ )
