@@ -130,7 +130,7 @@ public sealed class TcpNetworkProcessor
 						//启动数据接受线程  
 						RecvThread_ = new Thread(ProcessAsyncRecv);
 						RecvThread_.IsBackground = true;
-						RecvThread_.Start();
+						RecvThread_.Start(client);
 						AddSocketEvent(e_SocketState.SCK_CONNECTED);
 					}
 					GameLog.Log("connect " + IPAddr_ + ":" + Port_ + " success!");
@@ -193,6 +193,7 @@ public sealed class TcpNetworkProcessor
 					NativeSocket_ = null;
 				}
 				RecvThread_ = null;
+				MsgIncompleteBuffer_ = null;
 			}
 			catch
 			{
@@ -398,16 +399,21 @@ public sealed class TcpNetworkProcessor
 		}
 	}
 
-	private void ProcessAsyncRecv()
+	/// <summary>
+	/// Reads the socket it was started for. Once Connect has closed that socket and put a new one in
+	/// its place, the ending read leaves the new one open.
+	/// </summary>
+	private void ProcessAsyncRecv(object state)
 	{
+		Socket socket = (Socket)state;
 		while (true)
 		{
 			try
 			{
-				if (NativeSocket_ == null || NativeSocket_.Connected == false)
+				if (socket == null || socket.Connected == false)
 				{
-					if (NativeSocket_ != null)
-						NativeSocket_.Close();
+					if (socket != null)
+						socket.Close();
 					AddSocketEvent(e_SocketState.SCK_CLOSED);
 					break;
 				}
@@ -417,11 +423,12 @@ public sealed class TcpNetworkProcessor
 					// Each read takes at most 8192 bytes, and frames that span several reads are
 					// put back together in OnReceiveMsg.
 					byte[] buffer = new byte[8192];
-					int size = NativeSocket_.Receive(buffer);
+					int size = socket.Receive(buffer);
 					// A read of 0 bytes means the peer closed the link.
 					if (size <= 0)
 					{
-						DisConnect();
+						if (socket == NativeSocket_)
+							DisConnect();
 						AddSocketEvent(e_SocketState.SCK_CLOSED);
 						break;
 					}
@@ -433,7 +440,8 @@ public sealed class TcpNetworkProcessor
 				catch (SocketException e)
 				{
 					Debug.LogError(e);
-					DisConnect();
+					if (socket == NativeSocket_)
+						DisConnect();
 					AddSocketEvent(e_SocketState.SCK_CLOSED);
 					break;
 				}
@@ -441,7 +449,8 @@ public sealed class TcpNetworkProcessor
 			catch (Exception ex)
 			{
 				Debug.LogError(ex.Message);
-				DisConnect();
+				if (socket == NativeSocket_)
+					DisConnect();
 				AddSocketEvent(e_SocketState.SCK_CLOSED);
 				break;
 			}
@@ -478,11 +487,14 @@ public sealed class TcpNetworkProcessor
 	/// </summary>
 	public bool PopMessage(ref Queue<Packet> msgQue, int count = 10)
 	{
-		while (MessageQueue_.Count != 0 && count > 0)
+		lock (RecvQueueLocker_)
 		{
-			count--;
-			Packet packet = MessageQueue_.Dequeue();
-			msgQue.Enqueue(packet);
+			while (MessageQueue_.Count != 0 && count > 0)
+			{
+				count--;
+				Packet packet = MessageQueue_.Dequeue();
+				msgQue.Enqueue(packet);
+			}
 		}
 		return true;
 	}

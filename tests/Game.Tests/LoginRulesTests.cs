@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using pb;
 using UnityEngine;
 using Xunit;
@@ -47,6 +50,33 @@ public class LoginRulesTests
         byte[] frame = Frame(10028, 42, 43);
         Assert.Empty(Receive(link, frame.Take(9).Select(b => new[] { b }).ToArray()));
         Assert.Equal(new byte[] { 42, 43 }, Receive(link, frame.Skip(9).ToArray()).Single().data);
+
+        // A frame cut off by the link's close is not put before the next link's bytes.
+        Assert.Empty(Receive(link, frame.Take(5).ToArray()));
+        link.DisConnect();
+        Assert.Equal(new byte[] { 42, 43 }, Receive(link, frame).Single().data);
+    }
+
+    // Connecting again while the first link's read still waits: the read that the close ends leaves
+    // the new link open.
+    [Fact]
+    public void ASecondConnectKeepsTheNewLinkOpen()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        ushort port = (ushort)((IPEndPoint)listener.LocalEndpoint).Port;
+        TcpNetworkProcessor link = new TcpNetworkProcessor();
+        link.Connect("127.0.0.1", port);
+        using Socket first = listener.AcceptSocket();
+        Assert.True(SpinWait.SpinUntil(() => link.SocketState == e_SocketState.SCK_CONNECTED, 5000));
+        link.Connect("127.0.0.1", port);
+        using Socket second = listener.AcceptSocket();
+        second.Send(Frame(10003, 1));
+        Queue<Packet> packets = new Queue<Packet>();
+        Assert.True(SpinWait.SpinUntil(() => link.PopMessage(ref packets) && packets.Count == 1, 5000));
+        Assert.True(link.IsConnected());
+        link.DisConnect();
+        listener.Stop();
     }
 
     [Fact]
