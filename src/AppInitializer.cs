@@ -656,6 +656,8 @@ public class AppInitializer : MonoBehaviour
             if (!string.IsNullOrEmpty(www.error))
             {
                 GameLog.Log(www.error);
+                // Start-up goes on to the Login scene without notices.
+                InitAnnounce = true;
                 yield break;
             }
             data = www.text;

@@ -24,6 +24,20 @@ public class StartTests
         PveStageData stage = PveStageDataManager.Instance.QueryPveStageData(1);
         Assert.Equal(4, stage.GetLimitDataList().Count);
         Assert.Equal("Medium", DataConfigMgr.Instance.QueryPveSimType(2).Name);
+
+        // With the notice list out of reach, start-up still goes on to the login screen.
+        string setting = Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "RuntimeSetting.json");
+        string text = File.ReadAllText(setting);
+        File.WriteAllText(setting, text.Replace("/announcement\"", "/announcement-gone\""));
+        try
+        {
+            Play.StartGame("start-no-notices");
+            Assert.True(Play.Until(() => Application.loadedLevelName == "Login"));
+        }
+        finally
+        {
+            File.WriteAllText(setting, text);
+        }
     }
 
     const string CheckBox = "UI Root/LoadingPanel/Center_Anchor/Background/CheckBox";
