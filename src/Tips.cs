@@ -110,8 +110,8 @@ public class Tips
             UIManager.OnShowWindow<TipsPanel>(UIWindowShowMode.Tips);
         }
         TipsPanel.Instance.PlayMsgBox(info, btntext);
-        if (callback != null)
-             OnFriendFightCancelClicked = callback;
+        // A box without a callback clears the one of an earlier box.
+        OnFriendFightCancelClicked = callback;
     }
     //--------------------------------------------------------------
     /// <summary>
@@ -122,10 +122,9 @@ public class Tips
     /// <param name="refusecallBack">取消操作函数</param>    
     public static int CheckBox(string info, EnsureCallBack okcallBack, RefuseCallBack refusecallBack)
     {
-        if (okcallBack != null)
-            OnBtnEnsureClicked = okcallBack;
-        if (refusecallBack != null)
-            OnBtnRefuseClicked = refusecallBack;
+        // A callback not given is cleared, so no button runs one of an earlier box.
+        OnBtnEnsureClicked = okcallBack;
+        OnBtnRefuseClicked = refusecallBack;
         if (TipsPanel.Instance == null)
         {
             UIManager.OnShowWindow<TipsPanel>(UIWindowShowMode.Tips);

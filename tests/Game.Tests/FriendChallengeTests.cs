@@ -1,3 +1,4 @@
+using System.Linq;
 using pb;
 using UnityEngine;
 using Xunit;
@@ -8,6 +9,7 @@ public class FriendChallengeTests
     const string FriendButton = "HomeUI/BasePanel/Center_Anchor/BottomBtnsGrid/Btn_Friend";
     const string Panel = "HomeUI/FriendPanel/Center_Anchor/Background/";
     const string Tips = "HomeUI/TipsPanel/Center_Anchor/";
+    const string Practice = "HomeUI/PvpPracticePanel/Center_Anchor/Background/Container/";
     const string Invitation = "收到好友对战邀请";
 
     static string Fight(string name)
@@ -50,8 +52,27 @@ public class FriendChallengeTests
         Play.Do("click " + Tips + "MsgBox/BtnOK");
         Assert.Equal(me, rival.Next<GS2CCancelBattleWithFriendRequest>(MsgDef.GS2CCancelBattleWithFriendRequest).RequestOID);
 
-        // Refused: a tip, and the friend cannot be challenged again for a while.
+        // A challenge left waiting (its box closes itself) is not cancelled by the OK of a box that
+        // brings no callback of its own (no practice rival found).
         Play.Do("click " + Panel + "CloseButton");
+        OpenFriends();
+        Play.Do("click " + Fight("DuelRival"));
+        rival.Next<GS2CBattleWithFriendRequest>(MsgDef.GS2CBattleWithFriendRequest);
+        PlayerLoop.RunFor(31);
+        Assert.Null(Social.Text(Tips + "MsgBox/LbInfo"));
+        Play.Do("click " + Panel + "CloseButton");
+        GameObject.Find("HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)").GetComponentsInChildren<BattleListItem>()
+            .First(i => i.GetBattleListType() == e_BattleListType.PvpPractice).SendMessage("OnClick");
+        Assert.True(Play.Until(() => GameObject.Find(Practice + "Btn_StartPractice") != null));
+        Play.Do("click " + Practice + "Btn_StartPractice");
+        GameLogic.Instance.ResetStatusTipCountdownSecs(1);
+        Assert.True(Play.Until(() => Social.Text(Tips + "MsgBox/LbInfo") == "No opponent was found. Please try again later."));
+        Play.Do("click " + Tips + "MsgBox/BtnOK");
+        Play.Do("click HomeUI/PvpPracticePanel/Center_Anchor/Background/Btn_Close");
+        PlayerLoop.RunFor(1);
+        Assert.Null(rival.Take<GS2CCancelBattleWithFriendRequest>(MsgDef.GS2CCancelBattleWithFriendRequest));
+
+        // Refused: a tip, and the friend cannot be challenged again for a while.
         OpenFriends();
         Play.Do("click " + Fight("DuelRival"));
         rival.Next<GS2CBattleWithFriendRequest>(MsgDef.GS2CBattleWithFriendRequest);
