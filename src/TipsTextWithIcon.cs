@@ -34,14 +34,12 @@ public class TipsTextWithIcon : MonoBehaviour
     }
 
     /// <summary>
-    /// Besides TryToClose, which closes only when TagPos is empty, this also closes the panel
-    /// outright, even while other tips are still showing.
+    /// TryToClose closes the panel only once no other tip is showing.
     /// </summary>
     public void Dispose()
     {
         DestroyImmediate(gameObject);
 
         TipsPanel.Instance.TryToClose();
-        UIManager.OnCloseWindow<TipsPanel>();
     }
 }
