@@ -312,6 +312,13 @@ public class StatusTipPanel : UIPanelBehaviour
                     UIManager.OnCloseWindow<StatusTipPanel>();
                 }
                 break;
+            // Refresh signs in again from the login screen.
+            case e_StatusTipType.LoginTimeout:
+                {
+                    GameLogic.Instance.OnReLoginAtCurrentUI();
+                    UIManager.OnCloseWindow<StatusTipPanel>();
+                }
+                break;
             default:
                 break;
         }
