@@ -31,13 +31,14 @@ public class sjRadioBtnGroup : MonoBehaviour {
 	
 	public sjRadioBtn AddBtn(string text, int logicType, UIEventListener.VoidDelegate click)
 	{
-		// A button that already holds this logicType is returned as it is, with no new text,
-		// position, handler or activation.
+		// A button that already holds this logicType is shown again and returned, with no new
+		// text, position or handler.
 		int i = 0;
 		for (i = 0; i < BtnList_.Count; i++) 
 		{
 			if(BtnList_[i].LogicType == logicType)
 			{
+				BtnList_[i].gameObject.SetActive(true);
 				CurIndex_ = Mathf.Max(CurIndex_, i + 1);
 				return BtnList_[i];
 			}

@@ -25,8 +25,8 @@ public class sjTabBtnGroup : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A tab that already has this logicType is returned unchanged. Otherwise the pooled tab at
-	/// CurIndex_ is reused or a new one is created.
+	/// A tab that already has this logicType is shown again and returned, and CurIndex_ moves past
+	/// it. Otherwise the pooled tab at CurIndex_ is reused or a new one is created.
 	/// </summary>
 	public sjTabBtn AddBtn(string text, int logicType, UIEventListener.VoidDelegate click)
 	{
@@ -35,6 +35,8 @@ public class sjTabBtnGroup : MonoBehaviour {
 		{
 			if(BtnList_[i].LogicType == logicType)
 			{
+				BtnList_[i].gameObject.SetActive(true);
+				CurIndex_ = Mathf.Max(CurIndex_, i + 1);
 				return BtnList_[i];
 			}
 		}
