@@ -410,10 +410,9 @@ public sealed class TcpNetworkProcessor
 		{
 			try
 			{
-				if (socket == null || socket.Connected == false)
+				if (socket.Connected == false)
 				{
-					if (socket != null)
-						socket.Close();
+					socket.Close();
 					AddSocketEvent(e_SocketState.SCK_CLOSED);
 					break;
 				}
