@@ -1,4 +1,3 @@
-using System.Linq;
 using pb;
 using UnityEngine;
 using Xunit;
@@ -9,7 +8,6 @@ public class FriendChallengeTests
     const string FriendButton = "HomeUI/BasePanel/Center_Anchor/BottomBtnsGrid/Btn_Friend";
     const string Panel = "HomeUI/FriendPanel/Center_Anchor/Background/";
     const string Tips = "HomeUI/TipsPanel/Center_Anchor/";
-    const string Practice = "HomeUI/PvpPracticePanel/Center_Anchor/Background/Container/";
     const string Invitation = "收到好友对战邀请";
 
     static string Fight(string name)
@@ -61,10 +59,9 @@ public class FriendChallengeTests
         PlayerLoop.RunFor(31);
         Assert.Null(Social.Text(Tips + "MsgBox/LbInfo"));
         Play.Do("click " + Panel + "CloseButton");
-        GameObject.Find("HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)").GetComponentsInChildren<BattleListItem>()
-            .First(i => i.GetBattleListType() == e_BattleListType.PvpPractice).SendMessage("OnClick");
-        Assert.True(Play.Until(() => GameObject.Find(Practice + "Btn_StartPractice") != null));
-        Play.Do("click " + Practice + "Btn_StartPractice");
+        PvpTests.ClickBattleItem(e_BattleListType.PvpPractice);
+        Assert.True(Play.Until(() => GameObject.Find(PvpTests.Practice + "Btn_StartPractice") != null));
+        Play.Do("click " + PvpTests.Practice + "Btn_StartPractice");
         GameLogic.Instance.ResetStatusTipCountdownSecs(1);
         Assert.True(Play.Until(() => Social.Text(Tips + "MsgBox/LbInfo") == "No opponent was found. Please try again later."));
         Play.Do("click " + Tips + "MsgBox/BtnOK");

@@ -11,7 +11,7 @@ public class PvpTests
 {
     const string Battle = "HomeUI/BattlePanel/Center_Anchor/Background/";
 
-    static void ClickBattleItem(e_BattleListType type)
+    internal static void ClickBattleItem(e_BattleListType type)
     {
         GameObject list = GameObject.Find("HomeUI/BasePanel/Center_Anchor/BattleItemFrame/Container/sjScrollView(Clone)");
         list.GetComponentsInChildren<BattleListItem>().First(i => i.GetBattleListType() == type).SendMessage("OnClick");
@@ -78,7 +78,7 @@ public class PvpTests
 
     const string WaitTip = "HomeUI/StatusTipPanel/Center_Anchor/Background/Btn_Bottom";
     const string SelfRank = "HomeUI/RankPanel/Center_Anchor/Background/SelfContainerPanel/RankListItem/";
-    const string Practice = "HomeUI/PvpPracticePanel/Center_Anchor/Background/Container/";
+    internal const string Practice = "HomeUI/PvpPracticePanel/Center_Anchor/Background/Container/";
     const string GrowLevOk = "HomeUI/GrowLevTipPanel/Center_Anchor/Background/Btn_OK";
     const string AccountQuit = "HomeUI/PvpAccountPanel/Center_Anchor/Background/BtnsGrid/Btn_Quit";
 
